@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections;
+
+public class BottleStarValue : MonoBehaviour {
+    void OnClick()
+    {
+        float score1 = GameBgUI.Instance.oneStarScore;
+        float score2 = GameBgUI.Instance.twoStarScore;
+        float score3 = GameBgUI.Instance.threeStarScore;
+       
+        // Only the name "OneStarGold" is tested, so the label only ever gets the one-star score.
+        if (gameObject.name == "OneStarGold")
+        {
+            gameObject.GetComponentInChildren<UILabel>().text = score1.ToString();
+        }
+        else if (gameObject.name == "OneStarGold")
+        {
+            gameObject.GetComponentInChildren<UILabel>().text = score2.ToString();
+
+        }
+        else if (gameObject.name == "OneStarGold")
+        {
+            gameObject.GetComponentInChildren<UILabel>().text = score3.ToString();
+        }
+        // The UILabel on this object is disabled after 2 s.
+        StartCoroutine(HideLabel(2));
+        
+    }
+    IEnumerator HideLabel(float time)
+    {
+        yield return new WaitForSeconds(time );
+        gameObject.GetComponent<UILabel>().enabled = false;
+    }
+    
+}

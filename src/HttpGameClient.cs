@@ -31,9 +31,9 @@ public class HttpGameClient : MonoBehaviour
 
     void Update()
     {
-        // Responses are queued from thread-pool callbacks. The same lock guards the queue here and
-        // in the network callback. Handlers run while the lock is held, so a slow handler delays
-        // network threads that are waiting to enqueue.
+        // Responses and the ok/fail callbacks are queued from thread-pool callbacks. The same lock
+        // guards the queues here and in the network callback. Handlers run while the lock is held,
+        // so a slow handler delays network threads that are waiting to enqueue.
         lock (operation.LockObj)
         {
             for (int i = 0; i < operation.responseList.Count; i++)
@@ -50,6 +50,10 @@ public class HttpGameClient : MonoBehaviour
             // The queue is cleared while still locked, so nothing enqueued during dispatch is lost
             // or dispatched twice.
             operation.responseList.Clear();
+            // Then the callbacks, so a request's ok runs after its response was handled.
+            for (int i = 0; i < operation.callbackList.Count; i++)
+                operation.callbackList[i]();
+            operation.callbackList.Clear();
         }
     }
 
@@ -63,7 +67,7 @@ public class HttpGameClient : MonoBehaviour
         SendClientMessage(request, ServerURL, OnSuccessCallback, OnFailedCallback);
     }
 
-    private void SendClientMessage(PlayerRequest request, string url, SuccessCallback OnSuccessCallback, FailedCallback OnFailedCallback)
+    protected void SendClientMessage(PlayerRequest request, string url, SuccessCallback OnSuccessCallback, FailedCallback OnFailedCallback)
     {
         Debug.Log("Send message id is : " + request.cmdid + "===================================");
         StartCoroutine(DoSendClientMessage(request, url, OnSuccessCallback, OnFailedCallback));
@@ -98,7 +102,8 @@ public class HttpGameClient : MonoBehaviour
         myReq.ContentLength = data.Length;
 
         // From here the work runs on thread-pool threads, not Unity's main thread. Only the shared
-        // queue is touched under the lock, and no Unity objects are touched.
+        // queues are touched under the lock, and no Unity objects are touched; the ok/fail
+        // callbacks are handed to the main thread through them.
         myReq.BeginGetRequestStream(iar =>
         {
             try
@@ -156,15 +161,17 @@ public class HttpGameClient : MonoBehaviour
                         }
 
                         // Handing the response to the main thread happens only through this queue.
-                        // Update dispatches it on the next frame.
+                        // Update dispatches it on the next frame, then runs the ok callback.
                         lock (operation.LockObj)
                         {
                             operation.responseList.Add(serverResponse);
+                            operation.callbackList.Add(() => { if (OnSuccessCallback != null) OnSuccessCallback(); });
                         }
                     }
                     catch (Exception e)
                     {
                         Debug.Log("Response error! " + e.Message);
+                        HandOnFailure(OnFailedCallback);
                     }
 
                 }, myReq);
@@ -172,6 +179,7 @@ public class HttpGameClient : MonoBehaviour
             catch (Exception e)
             {
                 Debug.Log("Request error ! " + e.Message);
+                HandOnFailure(OnFailedCallback);
             }
 
         }, myReq);
@@ -180,6 +188,15 @@ public class HttpGameClient : MonoBehaviour
         // callbacks.
         yield return null;
 
+    }
+
+    // A refused connection, an HTTP error or a bad length: Update runs the fail callback.
+    private void HandOnFailure(FailedCallback OnFailedCallback)
+    {
+        lock (operation.LockObj)
+        {
+            operation.callbackList.Add(() => { if (OnFailedCallback != null) OnFailedCallback(); });
+        }
     }
 
     /**

@@ -1,0 +1,6 @@
+/// <summary>
+/// 关卡元素表的一行
+/// </summary>
+public class ModelItem : DataModelBase
+{
+}

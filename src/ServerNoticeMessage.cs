@@ -1,0 +1,6 @@
+/// <summary>
+/// 服务器公告
+/// </summary>
+public class ServerNoticeMessage
+{
+}

@@ -1,0 +1,48 @@
+// Stand-in for NGUI's UIButton: runs its onClick list when clicked while enabled.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour, IHostDescribed
+{
+    /// <summary>The button whose onClick list is running.</summary>
+    public static UIButton current;
+
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+
+    [HideInInspector][SerializeField] protected bool mIsEnabled = true;
+    [HideInInspector][SerializeField] protected string mNormalSprite;
+
+    /// <summary>A disabled button ignores clicks.</summary>
+    public bool isEnabled
+    {
+        get { return enabled && mIsEnabled; }
+        set { mIsEnabled = value; }
+    }
+
+    /// <summary>The sprite shown normally; setting it updates the UISprite of the button.</summary>
+    public string normalSprite
+    {
+        get { return mNormalSprite; }
+        set
+        {
+            mNormalSprite = value;
+            UISprite sprite = GetComponent<UISprite>();
+            if (sprite != null) sprite.spriteName = value;
+        }
+    }
+
+    protected virtual void OnClick()
+    {
+        if (current == null && isEnabled)
+        {
+            current = this;
+            EventDelegate.Execute(onClick);
+            current = null;
+        }
+    }
+
+    string IHostDescribed.Describe()
+    {
+        return mIsEnabled ? "UIButton" : "UIButton isEnabled=false";
+    }
+}

@@ -38,7 +38,6 @@ namespace Example
             }
 
             UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-            UnityHost.StreamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
             PlayerPrefs.FilePath = Path.GetFullPath(prefs);
             if (server != null) NorberoHTTPMsgManager.ServerAddress = server;
             UnityEngine.Random.seed = Environment.TickCount;

@@ -8,17 +8,17 @@ public class BottleStarValue : MonoBehaviour {
         float score2 = GameBgUI.Instance.twoStarScore;
         float score3 = GameBgUI.Instance.threeStarScore;
        
-        // Only the name "OneStarGold" is tested, so the label only ever gets the one-star score.
+        // Each bottle shows its own star score: OneStarGold, TwoStarGold, ThreeStarGold.
         if (gameObject.name == "OneStarGold")
         {
             gameObject.GetComponentInChildren<UILabel>().text = score1.ToString();
         }
-        else if (gameObject.name == "OneStarGold")
+        else if (gameObject.name == "TwoStarGold")
         {
             gameObject.GetComponentInChildren<UILabel>().text = score2.ToString();
 
         }
-        else if (gameObject.name == "OneStarGold")
+        else if (gameObject.name == "ThreeStarGold")
         {
             gameObject.GetComponentInChildren<UILabel>().text = score3.ToString();
         }

@@ -33,7 +33,14 @@ public class BuyGameGoldRMB : MonoBehaviour {
 	}
 	
 	
+	void OnEnable(){
+		BuyCtrl.Instance.OnBuySuccess += BuySuccess;
+		BuyCtrl.Instance.OnBuyFailed += BuyFail;
+	}
+
 	void OnDisable(){
+		BuyCtrl.Instance.OnBuySuccess -= BuySuccess;
+		BuyCtrl.Instance.OnBuyFailed -= BuyFail;
 	}
 	
 	//购买管理

@@ -28,8 +28,16 @@ public class BuyGamePropRMB : MonoBehaviour {
     }
 
 
+    void OnEnable()
+    {
+        BuyCtrl.Instance.OnBuySuccess += BuySuccess;
+        BuyCtrl.Instance.OnBuyFailed += BuyFail;
+    }
+
     void OnDisable()
     {
+        BuyCtrl.Instance.OnBuySuccess -= BuySuccess;
+        BuyCtrl.Instance.OnBuyFailed -= BuyFail;
     }
 
     //购买管理

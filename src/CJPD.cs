@@ -9,9 +9,9 @@ public class CJPD : MonoBehaviour {
 	{
 		PlayerInfo PlayerMessAge = PlayerInfo.GetInstence();
 		int mShowMark = PlayerMessAge.LastClearedLevelID; //当前完成的关卡ID		
-		// Only players whose last cleared level is above 15 get through. Everyone else sees tip
+		// Players whose last cleared level is 15 or above get through. Everyone else sees tip
 		// 2553.
-		if(mShowMark > 15)		
+		if(mShowMark >= 15)		
 		{
 			if(Application.loadedLevelName=="GameScene")
 			{

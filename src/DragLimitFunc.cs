@@ -18,8 +18,8 @@ public class DragLimitFunc : MonoBehaviour {
 		if(limit==null)
 		{
 			limit=Camera.main.transform.GetComponentInChildren<UILimitDrag>();
-			limit.enabled=false;
 		}
+		limit.enabled=false;
 	}
 	void OnDisable()
 	{
@@ -30,7 +30,7 @@ public class DragLimitFunc : MonoBehaviour {
 		if(limit==null)
 		{
 			limit=Camera.main.transform.GetComponentInChildren<UILimitDrag>();
-			limit.enabled=true;
 		}
+		limit.enabled=true;
 	}
 }

@@ -9,12 +9,12 @@ public class FuzzyScript : MonoBehaviour
 
     public GameObject obj;      //模糊背景
 
-    void Awake()
+    void OnEnable()
     {
         instance = this;
     }
 
-    void OnDestroy()
+    void OnDisable()
     {
         if (instance == this)
         {

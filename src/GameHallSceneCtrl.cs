@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using NorberoEngine;
 
@@ -41,7 +42,15 @@ public class GameHallSceneCtrl : MonoBehaviour
                 animation.Pause();
         }
 
-        // 在关卡结算中点了“下一关”：打开下一关
+        StartCoroutine(OpenNextLevel());
+    }
+
+    /// <summary>
+    /// 在关卡结算中点了“下一关”：下一帧（大厅界面都已开始）打开下一关
+    /// </summary>
+    private IEnumerator OpenNextLevel()
+    {
+        yield return null;
         PlayerInfo player = PlayerInfo.GetInstence();
         if (player.OpenNextLevelUI && m_gLevels != null)
         {

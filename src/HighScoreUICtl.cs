@@ -154,6 +154,7 @@ public class HighScoreUICtl : MonoBehaviour {
         PlayerInfo.GetInstence().OnGetFriendHeadImg += OnGetFriendHeadImg;
         PlayerInfo.GetInstence().OnGetUserHeadImg += OnGetUserHeadImg;
         PlayerInfo.GetInstence().OnGetUserAndFriendInfo += OnGetFacebookData;
+        EventDelegate.Set(BtnFaceBook.onClick, PlayerInfo.GetInstence().LoginFacebook);
 
         // isfacebookLogOk is always false at this point, so the friend rows are filled only
         // through OnGetFacebookData.

@@ -133,7 +133,8 @@ public class LevelLockManger : MonoBehaviour
         public void OpenLockFail(int id, string code)
         {
             isLockBool = false;
-            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, 3);
+            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, 103);
+            // Like OpenLockSuccess, only the result of the unlock purchase (103) closes the panel.
             if (model.ID != id || model.CodeId != code)
                 return;
             LevelLockUIDestroy();

@@ -69,6 +69,11 @@ public class LevelPointController : MonoBehaviour
         {
             title.text = LevelID.ToString();
         }
+        // 窗口里是这一关的高分榜（只建一次，再打开时它自己刷新）
+        if (hall.LevelReadyWindow.GetComponentInChildren<HighScoreUICtl>() == null)
+        {
+            MessageBox.ShowHighScore(hall.LevelReadyWindow.gameObject);
+        }
     }
 
     /// <summary>

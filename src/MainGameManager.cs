@@ -24,14 +24,88 @@ public class MainGameManager : MonoBehaviour
     public GameObject failPanel;
     public float failShowTime = 2f;
 
+    /// <summary>
+    /// 新玩家第一关的点击提示（ClickNewGuide），显示时游戏暂停。
+    /// </summary>
+    public GameObject newGuide;
+    /// <summary>
+    /// 过关时播放结算特效。
+    /// </summary>
+    public UIGameEffect gameEffect;
+    /// <summary>
+    /// 限时关卡时间到时弹出的道具窗口（PropNew）。
+    /// </summary>
+    public GameObject propNew;
+    /// <summary>
+    /// 步数用完时弹出的加五步窗口（Prop）。
+    /// </summary>
+    public GameObject prop;
+
     public PlayingLevelInfo curLevelinfo = new PlayingLevelInfo();
     public MatchManager MatchManager = new MatchManager();
 
     private bool m_bGameOver = false;
+    private float m_fTimeLeft;
+    private float m_fTimeTotal;
 
     void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>
+    /// 开局：过关分数、星级标记、分数条、步数或时间、收集目标和过关条件图标；新玩家先看提示。
+    /// </summary>
+    void Start()
+    {
+        ModelLevelDetail model = MainPaperController.instance.GetCurLevelDetial().mModel;
+        UIGameInInterface ui = UIGameInInterface.GetInstance();
+        ui.RefreshPassTarget(model.Scores1);
+        ui.RefreshAwardStars(model);
+        ui.RefreshAwardScore(0);
+        ui.RefreshTimesScore(0);
+        m_fTimeLeft = m_fTimeTotal = model.Seconds;
+        if (model.Seconds > 0)
+        {
+            ui.RefreshTime(model.Seconds, model.Seconds);
+        }
+        else
+        {
+            ui.RefreshStep(model.Steps, model.Steps);
+        }
+        ui.UITarget_Collect.Init();
+        FindObjectOfType<IconTips>().UpdateIcon();
+        if (PlayerInfo.GetInstence().LastClearedLevelID == 0)
+        {
+            newGuide.SetActive(true);
+            Time.timeScale = 0;
+        }
+    }
+
+    /// <summary>
+    /// 限时关卡：按整秒显示剩余时间，时间到弹出 PropNew（由它结束本关）。
+    /// </summary>
+    void Update()
+    {
+        if (m_fTimeLeft <= 0 || m_bGameOver)
+        {
+            return;
+        }
+        m_fTimeLeft -= Time.deltaTime;
+        UIGameInInterface.GetInstance().RefreshTime(Mathf.Ceil(Mathf.Max(m_fTimeLeft, 0)), m_fTimeTotal);
+        if (m_fTimeLeft <= 0)
+        {
+            NGUITools.AddChild(UIGameInInterface.GetInstance().gameObject, propNew);
+        }
+    }
+
+    /// <summary>
+    /// 步数用完（棋盘调用）：弹出加五步窗口；不加步数关掉时它调用 GameIsOk。
+    /// </summary>
+    public void StepsOut()
+    {
+        BPShowe = true;
+        NGUITools.AddChild(UIGameInInterface.GetInstance().gameObject, prop);
     }
 
     void OnDestroy()
@@ -40,6 +114,8 @@ public class MainGameManager : MonoBehaviour
         {
             instance = null;
         }
+        // 离开关卡时游戏不再暂停
+        Time.timeScale = 1;
     }
 
     /// <summary>
@@ -60,7 +136,7 @@ public class MainGameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 结束本关（只结束一次）。过关：按分数定星级，打开分数对话框。失败：显示失败界面，
+    /// 结束本关（只结束一次）。过关：按分数定星级，记下成绩，播放结算特效，打开分数对话框。失败：显示失败界面，
     /// 然后回大厅并让大厅重新打开这一关。
     /// </summary>
     public IEnumerator GameFinishi(bool win)
@@ -74,6 +150,9 @@ public class MainGameManager : MonoBehaviour
         if (win)
         {
             GameBgUI.starLevel = GameBgUI.Instance.GetStarLevel(curLevelinfo.m_CountScore);
+            PlayerInfo player = PlayerInfo.GetInstence();
+            player.SaveLevelResult(player.CurLevelInfo.LevelID, curLevelinfo.m_CountScore, GameBgUI.starLevel);
+            gameEffect.StartEffect();
             ControlScoreDialog.controlScoreDialog.OpenScoreDialog();
         }
         else

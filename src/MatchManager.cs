@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 消除管理（MainGameManager.MatchManager）。棋盘本身不在这些脚本里：这里只有洗牌的许可和洗牌。
+/// 消除管理（MainGameManager.MatchManager）。棋盘本身不在这些脚本里：这里只有洗牌的许可、洗牌和洗牌特效。
 /// </summary>
 public class MatchManager
 {
@@ -27,5 +27,9 @@ public class MatchManager
         isCanFresh = false;
         freshCount++;
         Debug.Log("BigRandom " + freshCount);
+        // 洗牌特效：从上往下落，两秒后消失
+        GameObject fresh = new GameObject("FreshEffect");
+        fresh.AddComponent<FreshEffect>();
+        fresh.AddComponent<TemPropAnimation>();
     }
 }

@@ -29,6 +29,7 @@ public class MenuBtns : MonoBehaviour {
         {
             return;
         }
+        Singleton<CreateObj>.Instance.CreateObjByString(menus.parent, path + btn.name + "UI").name = btn.name + "UI";
         if (FuzzyScript.instance != null)
         {
             FuzzyScript.instance.SystemSetBg();

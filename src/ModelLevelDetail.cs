@@ -13,4 +13,8 @@ public class ModelLevelDetail : DataModelBase
     public int[] WinConditions;
     /// <summary>每个过关条件要收集的数量，和 WinConditions 一一对应</summary>
     public int[] WinCounts;
+    /// <summary>步数（限步关卡）</summary>
+    public int Steps;
+    /// <summary>秒数（大于 0 为限时关卡）</summary>
+    public int Seconds;
 }

@@ -62,12 +62,60 @@ public class PlayerInfo : Singleton<PlayerInfo>
     }
 
     /// <summary>
+    /// 登录社交账号：先显示连接中（10 秒没结果显示超时），登录服务送来自己和好友、再送来头像时发出事件
+    /// </summary>
+    public void LoginFacebook()
+    {
+        MessageBox.ShowFaceBookConnect("loading", "connecting...", true, "timeout", "connection timed out");
+        SocialSignIn.Login(OnSignIn, OnSignInPicture);
+    }
+
+    private void OnSignIn(SocialUser me, List<SocialUser> friends)
+    {
+        FacebookSelfinfo = ToUserInfo(me);
+        l_FacebookFriendinfo = friends.ConvertAll<FaceBookUserInfo>(ToUserInfo);
+        if (OnGetUserAndFriendInfo != null) OnGetUserAndFriendInfo();
+    }
+
+    private void OnSignInPicture(SocialUser user)
+    {
+        if (user.Id == FacebookSelfinfo.ID)
+        {
+            FacebookSelfinfo.HeadImage = user.Picture;
+            if (OnGetUserHeadImg != null) OnGetUserHeadImg();
+            return;
+        }
+        FaceBookUserInfo friend = l_FacebookFriendinfo.Find(f => f.ID == user.Id);
+        friend.HeadImage = user.Picture;
+        if (OnGetFriendHeadImg != null) OnGetFriendHeadImg(friend);
+    }
+
+    private static FaceBookUserInfo ToUserInfo(SocialUser user)
+    {
+        FaceBookUserInfo info = new FaceBookUserInfo();
+        info.ID = user.Id;
+        info.Name = user.Name;
+        info.HighScore = user.Score;
+        return info;
+    }
+
+    /// <summary>
     /// 已通过的最后一关
     /// </summary>
     public int LastClearedLevelID
     {
         get { return PlayerPrefs.GetInt(LastClearedKey, 0); }
         set { PlayerPrefs.SetInt(LastClearedKey, value); }
+    }
+
+    /// <summary>
+    /// 过关：记下这一关的最高分和最多星星，已通过的最后一关往后推
+    /// </summary>
+    public void SaveLevelResult(int levelID, int score, int star)
+    {
+        PlayerPrefs.SetInt(LevelScoreKey + levelID, Math.Max(score, GetLevelInfo(levelID).Score));
+        PlayerPrefs.SetInt(LevelStarKey + levelID, Math.Max(star, PlayerPrefs.GetInt(LevelStarKey + levelID, 0)));
+        LastClearedLevelID = Math.Max(levelID, LastClearedLevelID);
     }
 
     /// <summary>

@@ -445,9 +445,8 @@ public class RestoreStrength : MonoBehaviour
 		if(Power.MaxPower - PlayerMessage.GetPower() > 0)
 		{
 			int mGold = NorberoEngine.Singleton<PlayerPropMgr>.Instance.Gold;
-			// The check is a strict greater-than. Gold exactly equal to the cost counts as too
-			// little: 30 gold against a cost of 30 opens the lack-gold dialog.
-			if(mGold > (Power.MaxPower - PlayerMessage.GetPower()) * 6)
+			// Gold equal to the cost is enough, as for every other purchase here.
+			if(mGold >= (Power.MaxPower - PlayerMessage.GetPower()) * 6)
 			{
 				NorberoEngine.Singleton<PlaySoundManager>.Instance.PlayButtonSound();
 				// The cost is worked out from the current energy before energy is added. After the

@@ -105,14 +105,6 @@ public class RewardMarger : Singleton<RewardMarger> {
             }
         }
 
-        // 合并礼包道具
-        if (packgeDic != null)
-        {
-            // Counts from the last pack are added onto entries with equal IDs; IDs not yet listed
-            // become new entries.
-            rewardInfoList = GiftPackageMgr.Instance.BreakApart(packgeDic, rewardInfoList);
-        }
-
         return rewardInfoList;
     }
 

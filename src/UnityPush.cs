@@ -37,14 +37,19 @@ public class UnityPush : MonoBehaviour
 		
 		ts=System.DateTime.Now-powerTime;
 		
-		// The formula assumes 3000 seconds per missing point. For example, 27 energy with 600
-		// seconds gone gives 3000 * 3 - 600 = 8400.
-		int time=3000*(30-PlayerInfo.GetInstence().GetPower())-(int)ts.TotalSeconds;
+		// 300 seconds (5 minutes) per missing point, as GameHallAgain regenerates. For example, 27
+		// energy with 600 seconds gone gives 300 * 3 - 600 = 300.
+		int time=300*(30-PlayerInfo.GetInstence().GetPower())-(int)ts.TotalSeconds;
 		
 		Debug.LogError("time="+time);
 		AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject _currentActivity= jc.GetStatic<AndroidJavaObject>("currentActivity"); 
 		_currentActivity.Call("StartNewService",_currentActivity,time);
+	}
+	// Leaving the game schedules the reminder.
+	void OnApplicationQuit()
+	{
+		AndroidPush();
 	}
 	void Update ()
 	{

@@ -15,6 +15,8 @@ public abstract class GameTest : IDisposable
     {
         UnityHost.Log = null;
         UnityHost.Reset();
+        LevelDialogManager.PowerSign = 0;
+        GameBgUI.starLevel = 0;
         foreach (Type type in typeof(PlayerInfo).Assembly.GetTypes())
         {
             for (Type t = type.BaseType; t != null; t = t.BaseType)

@@ -162,7 +162,7 @@ namespace GameServer
             for (int day = 1; day <= 7; day++)
             {
                 GameActivityItemInfo item = new GameActivityItemInfo();
-                item.showNum = day;
+                item.showNum = day - 1; // the client shows day showNum + 1
                 // 1 claimed, 2 claimable, 3 not reached yet
                 item.fetchFlag = player.Claimed[day] ? 1 : (day <= player.LoginDays ? 2 : 3);
                 GameItem reward = new GameItem();

@@ -1,98 +1,11 @@
-// Stand-in for NGUI's BetterList<T>: a list exposing its buffer and size.
-using System.Collections;
+// Stand-in for NGUI's BetterList<T>: the list type of UICamera.list.
 using System.Collections.Generic;
 
-public class BetterList<T> : IEnumerable<T>
+public class BetterList<T>
 {
-    public T[] buffer;
-    public int size = 0;
+    private readonly List<T> mList = new List<T>();
 
-    public T this[int i]
-    {
-        get { return buffer[i]; }
-        set { buffer[i] = value; }
-    }
-
-    public IEnumerator<T> GetEnumerator()
-    {
-        for (int i = 0; i < size; ++i) yield return buffer[i];
-    }
-
-    IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-
-    private void AllocateMore()
-    {
-        T[] newList = buffer != null ? new T[System.Math.Max(buffer.Length << 1, 32)] : new T[32];
-        if (buffer != null && size > 0) buffer.CopyTo(newList, 0);
-        buffer = newList;
-    }
-
-    public void Clear() { size = 0; }
-
-    public void Release()
-    {
-        size = 0;
-        buffer = null;
-    }
-
-    public void Add(T item)
-    {
-        if (buffer == null || size == buffer.Length) AllocateMore();
-        buffer[size++] = item;
-    }
-
-    public void Insert(int index, T item)
-    {
-        if (buffer == null || size == buffer.Length) AllocateMore();
-        if (index > -1 && index < size)
-        {
-            for (int i = size; i > index; --i) buffer[i] = buffer[i - 1];
-            buffer[index] = item;
-            ++size;
-        }
-        else Add(item);
-    }
-
-    public bool Contains(T item) { return IndexOf(item) >= 0; }
-
-    public int IndexOf(T item)
-    {
-        if (buffer == null) return -1;
-        EqualityComparer<T> comp = EqualityComparer<T>.Default;
-        for (int i = 0; i < size; ++i)
-            if (comp.Equals(buffer[i], item)) return i;
-        return -1;
-    }
-
-    public bool Remove(T item)
-    {
-        int i = IndexOf(item);
-        if (i < 0) return false;
-        RemoveAt(i);
-        return true;
-    }
-
-    public void RemoveAt(int index)
-    {
-        if (buffer == null || index < 0 || index >= size) return;
-        --size;
-        buffer[index] = default(T);
-        for (int b = index; b < size; ++b) buffer[b] = buffer[b + 1];
-        buffer[size] = default(T);
-    }
-
-    public T Pop()
-    {
-        if (buffer == null || size == 0) return default(T);
-        T val = buffer[--size];
-        buffer[size] = default(T);
-        return val;
-    }
-
-    public T[] ToArray()
-    {
-        T[] arr = new T[size];
-        if (size > 0) System.Array.Copy(buffer, arr, size);
-        return arr;
-    }
+    public void Add(T item) { mList.Add(item); }
+    public void Remove(T item) { mList.Remove(item); }
+    public void Clear() { mList.Clear(); }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's EventDelegate: a callback kept as target + method name (serializable) or as a raw delegate.
+// Stand-in for NGUI's EventDelegate: a callback kept as target + method name (views, copies) or as a delegate.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,111 +11,30 @@ public class EventDelegate
 
     [SerializeField] MonoBehaviour mTarget;
     [SerializeField] string mMethodName;
-
-    public bool oneShot = false;
-
     [NonSerialized] Callback mCachedCallback;
-    [NonSerialized] bool mRawDelegate = false;
 
-    public EventDelegate() { }
-
-    public EventDelegate(Callback call) { Set(call); }
-
-    public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
-
-    public MonoBehaviour target
+    public EventDelegate(Callback call)
     {
-        get { return mTarget; }
-        set
-        {
-            mTarget = value;
-            mCachedCallback = null;
-            mRawDelegate = false;
-        }
+        mCachedCallback = call;
+        mTarget = call.Target as MonoBehaviour;
+        if (mTarget != null) mMethodName = call.Method.Name;
     }
 
-    public string methodName
+    internal EventDelegate(MonoBehaviour target, string methodName)
     {
-        get { return mMethodName; }
-        set
-        {
-            mMethodName = value;
-            mCachedCallback = null;
-            mRawDelegate = false;
-        }
-    }
-
-    public bool isValid
-    {
-        get { return (mRawDelegate && mCachedCallback != null) || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); }
-    }
-
-    public bool isEnabled
-    {
-        get
-        {
-            if (mRawDelegate && mCachedCallback != null) return true;
-            if (mTarget == null) return false;
-            return mTarget.enabled;
-        }
-    }
-
-    private static string GetMethodName(Callback callback) { return callback.Method.Name; }
-
-    private static bool IsValid(Callback callback) { return callback != null && callback.Method != null; }
-
-    public override bool Equals(object obj)
-    {
-        if (obj == null) return !isValid;
-        if (obj is Callback)
-        {
-            Callback callback = (Callback)obj;
-            if (callback.Equals(mCachedCallback)) return true;
-            MonoBehaviour mb = callback.Target as MonoBehaviour;
-            return mTarget == mb && string.Equals(mMethodName, GetMethodName(callback));
-        }
-        if (obj is EventDelegate)
-        {
-            EventDelegate del = (EventDelegate)obj;
-            return mTarget == del.mTarget && string.Equals(mMethodName, del.mMethodName);
-        }
-        return false;
-    }
-
-    public override int GetHashCode() { return 0; }
-
-    void Set(Callback call)
-    {
-        Clear();
-        if (call != null && IsValid(call))
-        {
-            mTarget = call.Target as MonoBehaviour;
-            if (mTarget == null)
-            {
-                mRawDelegate = true;
-                mCachedCallback = call;
-                mMethodName = null;
-            }
-            else
-            {
-                mMethodName = GetMethodName(call);
-                mCachedCallback = call;
-                mRawDelegate = false;
-            }
-        }
-    }
-
-    public void Set(MonoBehaviour target, string methodName)
-    {
-        Clear();
         mTarget = target;
         mMethodName = methodName;
     }
 
+    private bool Is(Callback callback)
+    {
+        return callback.Equals(mCachedCallback) || (mTarget != null && mTarget == callback.Target as MonoBehaviour && mMethodName == callback.Method.Name);
+    }
+
+    // The delegate itself, or the target's method by name (after Instantiate the target is the copy).
     private Callback Get()
     {
-        if (mRawDelegate) return mCachedCallback;
-        if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return null;
+        if (mTarget == null) return mMethodName == null ? mCachedCallback : null;
         if (mCachedCallback == null || !ReferenceEquals(mCachedCallback.Target, mTarget))
         {
             mCachedCallback = null;
@@ -125,158 +44,50 @@ public class EventDelegate
                 if (m != null && m.ReturnType == typeof(void))
                     mCachedCallback = (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, m);
             }
-            if (mCachedCallback == null)
-                Debug.LogError("Could not find method '" + mMethodName + "' on " + mTarget.GetType());
+            if (mCachedCallback == null) Debug.LogError("Could not find method '" + mMethodName + "' on " + mTarget.GetType());
         }
         return mCachedCallback;
     }
 
-    public bool Execute()
-    {
-        Callback call = Get();
-        if (call == null) return false;
-        call();
-        return true;
-    }
-
-    public void Clear()
-    {
-        mTarget = null;
-        mMethodName = null;
-        mRawDelegate = false;
-        mCachedCallback = null;
-    }
-
-    public override string ToString()
-    {
-        if (mTarget != null) return mTarget.GetType().ToString() + "/" + mMethodName;
-        return mRawDelegate ? "[delegate]" : null;
-    }
-
+    // Runs each delegate; one that removes itself while running does not make the next one skipped.
     public static void Execute(List<EventDelegate> list)
     {
-        if (list == null) return;
         for (int i = 0; i < list.Count; )
         {
             EventDelegate del = list[i];
-            if (del != null)
+            try
             {
-                try
-                {
-                    del.Execute();
-                }
-                catch (Exception ex)
-                {
-                    Debug.LogException(ex);
-                }
-                if (i >= list.Count) break;
-                if (list[i] != del) continue;
-                if (del.oneShot)
-                {
-                    list.RemoveAt(i);
-                    continue;
-                }
+                Callback call = del.Get();
+                if (call != null) call();
             }
-            ++i;
+            catch (Exception ex)
+            {
+                Debug.LogException(ex);
+            }
+            if (i < list.Count && list[i] == del) ++i;
         }
     }
 
-    public static bool IsValid(List<EventDelegate> list)
+    public static void Set(List<EventDelegate> list, Callback callback)
     {
-        if (list == null) return false;
-        foreach (EventDelegate del in list)
-            if (del != null && del.isValid) return true;
-        return false;
-    }
-
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return null;
-        EventDelegate del = new EventDelegate(callback);
         list.Clear();
-        list.Add(del);
-        return del;
+        list.Add(new EventDelegate(callback));
     }
 
-    public static void Set(List<EventDelegate> list, EventDelegate del)
+    public static void Add(List<EventDelegate> list, Callback callback)
     {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
-    }
-
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
-    {
-        return Add(list, callback, false);
-    }
-
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
-    {
-        if (list == null)
-        {
-            Debug.LogWarning("Attempting to add a callback to a list that's null");
-            return null;
-        }
-        foreach (EventDelegate del in list)
-            if (del != null && del.Equals(callback)) return del;
-        EventDelegate ed = new EventDelegate(callback);
-        ed.oneShot = oneShot;
-        list.Add(ed);
-        return ed;
+        if (!list.Exists(d => d.Is(callback))) list.Add(new EventDelegate(callback));
     }
 
     public static void Add(List<EventDelegate> list, EventDelegate ev)
     {
-        Add(list, ev, ev.oneShot);
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
-    {
-        if (ev.mRawDelegate || ev.target == null || string.IsNullOrEmpty(ev.methodName))
-        {
-            Add(list, ev.mCachedCallback, oneShot);
-            return;
-        }
-        if (list == null)
-        {
-            Debug.LogWarning("Attempting to add a callback to a list that's null");
-            return;
-        }
-        foreach (EventDelegate del in list)
-            if (del != null && del.Equals(ev)) return;
-        EventDelegate copy = new EventDelegate(ev.target, ev.methodName);
-        copy.mCachedCallback = ev.mCachedCallback;
-        copy.oneShot = oneShot;
-        list.Add(copy);
+        if (!list.Contains(ev)) list.Add(ev);
     }
 
     public static bool Remove(List<EventDelegate> list, Callback callback)
     {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            EventDelegate del = list[i];
-            if (del != null && del.Equals(callback))
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            EventDelegate del = list[i];
-            if (del != null && del.Equals(ev))
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
+        int i = list.FindIndex(d => d.Is(callback));
+        if (i >= 0) list.RemoveAt(i);
+        return i >= 0;
     }
 }

@@ -4,28 +4,25 @@ using UnityEngine;
 
 public class UIButton : MonoBehaviour, IHostDescribed
 {
-    /// <summary>The button whose onClick list is running.</summary>
+    // The button whose onClick list is running.
     public static UIButton current;
 
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     [HideInInspector][SerializeField] protected bool mIsEnabled = true;
-    [HideInInspector][SerializeField] protected string mNormalSprite;
 
-    /// <summary>A disabled button ignores clicks.</summary>
+    // A disabled button ignores clicks.
     public bool isEnabled
     {
         get { return enabled && mIsEnabled; }
         set { mIsEnabled = value; }
     }
 
-    /// <summary>The sprite shown normally; setting it updates the UISprite of the button.</summary>
+    // The sprite shown normally: setting it updates the UISprite of the button.
     public string normalSprite
     {
-        get { return mNormalSprite; }
         set
         {
-            mNormalSprite = value;
             UISprite sprite = GetComponent<UISprite>();
             if (sprite != null) sprite.spriteName = value;
         }

@@ -1,23 +1,15 @@
-// Stand-in for NGUI's UIEventListener: per-object event delegates (click, press).
+// Stand-in for NGUI's UIEventListener: a per-object click delegate.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
-    public delegate void BoolDelegate(GameObject go, bool state);
 
-    public object parameter;
     public VoidDelegate onClick;
-    public BoolDelegate onPress;
 
     void OnClick()
     {
         if (onClick != null) onClick(gameObject);
-    }
-
-    void OnPress(bool isPressed)
-    {
-        if (onPress != null) onPress(gameObject, isPressed);
     }
 
     public static UIEventListener Get(GameObject go)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIGrid: lays its children out in cells.
+// Stand-in for NGUI's UIGrid: lays its active children out in cells.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,12 +14,10 @@ public class UIGrid : MonoBehaviour
     public int maxPerLine = 0;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool sorted = false;
-    public bool hideInactive = true;
 
     protected bool mReposition = false;
 
-    /// <summary>Asks for a Reposition on the next Update.</summary>
+    // Asks for a Reposition on the next Update.
     public bool repositionNow
     {
         set
@@ -42,27 +40,20 @@ public class UIGrid : MonoBehaviour
         if (mReposition) Reposition();
     }
 
-    /// <summary>The children to lay out, in order (by name when sorted); inactive ones left out when hideInactive.</summary>
     public List<Transform> GetChildList()
     {
-        Transform myTrans = transform;
         List<Transform> list = new List<Transform>();
-        for (int i = 0; i < myTrans.childCount; ++i)
-        {
-            Transform t = myTrans.GetChild(i);
-            if (!hideInactive || (t && t.gameObject.activeSelf)) list.Add(t);
-        }
-        if (sorted) list.Sort(delegate(Transform a, Transform b) { return string.CompareOrdinal(a.name, b.name); });
+        foreach (Transform t in transform)
+            if (t.gameObject.activeSelf) list.Add(t);
         return list;
     }
 
     public virtual void Reposition()
     {
         mReposition = false;
-        List<Transform> list = GetChildList();
         int x = 0;
         int y = 0;
-        foreach (Transform t in list)
+        foreach (Transform t in GetChildList())
         {
             float depth = t.localPosition.z;
             t.localPosition = arrangement == Arrangement.Horizontal

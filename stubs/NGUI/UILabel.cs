@@ -4,7 +4,6 @@ using UnityEngine;
 public class UILabel : UIWidget, IHostDescribed
 {
     [HideInInspector][SerializeField] protected string mText = "";
-    [HideInInspector][SerializeField] protected int mFontSize = 16;
 
     public string text
     {
@@ -12,11 +11,7 @@ public class UILabel : UIWidget, IHostDescribed
         set { mText = value ?? ""; }
     }
 
-    public int fontSize
-    {
-        get { return mFontSize; }
-        set { mFontSize = value; }
-    }
+    public int fontSize = 16;
 
     string IHostDescribed.Describe()
     {

@@ -1,30 +1,14 @@
 // Stand-in for NGUI's UIProgressBar and UISlider: a 0..1 value.
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UIProgressBar : MonoBehaviour, IHostDescribed
 {
-    public static UIProgressBar current;
-
-    public List<EventDelegate> onChange = new List<EventDelegate>();
-
     [HideInInspector][SerializeField] protected float mValue = 1f;
 
     public float value
     {
         get { return mValue; }
-        set
-        {
-            float v = Mathf.Clamp01(value);
-            if (mValue == v) return;
-            mValue = v;
-            if (current == null)
-            {
-                current = this;
-                EventDelegate.Execute(onChange);
-                current = null;
-            }
-        }
+        set { mValue = Mathf.Clamp01(value); }
     }
 
     string IHostDescribed.Describe()

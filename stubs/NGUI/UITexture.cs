@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UITexture: a widget showing a texture (or a material's texture).
+// Stand-in for NGUI's UITexture: a widget showing a texture.
 using UnityEngine;
 
 public class UITexture : UIWidget, IHostDescribed
@@ -6,38 +6,32 @@ public class UITexture : UIWidget, IHostDescribed
     [HideInInspector][SerializeField] protected Texture mTexture;
     [HideInInspector][SerializeField] protected Material mMat;
 
-    public override Texture mainTexture
+    public Texture mainTexture
     {
-        get
-        {
-            if (mTexture != null) return mTexture;
-            return mMat != null ? mMat.mainTexture : null;
-        }
+        get { return mTexture; }
         set { mTexture = value; }
     }
 
-    public override Material material
+    public Material material
     {
         get { return mMat; }
         set { mMat = value; }
     }
 
+    // Also sized to the texture.
     public override void MakePixelPerfect()
     {
         base.MakePixelPerfect();
-        Texture tex = mainTexture;
-        if (tex != null)
+        if (mTexture != null)
         {
-            width = tex.width;
-            height = tex.height;
+            width = mTexture.width;
+            height = mTexture.height;
         }
     }
 
     string IHostDescribed.Describe()
     {
-        Texture tex = mainTexture;
-        string text = "UITexture texture=" + (tex != null ? tex.name : "none");
-        if (mMat != null) text += " material=" + mMat.name;
-        return text;
+        string text = "UITexture texture=" + (mTexture != null ? mTexture.name : "none");
+        return mMat != null ? text + " material=" + mMat.name : text;
     }
 }

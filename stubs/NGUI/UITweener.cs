@@ -1,77 +1,39 @@
-// Stand-in for NGUI's UITweener: the base of the tweens (timing, easing, styles, onFinished).
-using System.Collections.Generic;
+// Stand-in for NGUI's UITweener: the base of the tweens (delay, duration, easing, once or loop).
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public static UITweener current;
-
     public enum Method
     {
         Linear,
-        EaseIn,
-        EaseOut,
-        EaseInOut,
-        BounceIn,
-        BounceOut
+        BounceIn
     }
 
     public enum Style
     {
         Once,
-        Loop,
-        PingPong
+        Loop
     }
 
     [HideInInspector] public Method method = Method.Linear;
     [HideInInspector] public Style style = Style.Once;
-    [HideInInspector] public bool ignoreTimeScale = true;
     [HideInInspector] public float delay = 0f;
     [HideInInspector] public float duration = 1f;
-    [HideInInspector] public int tweenGroup = 0;
-    [HideInInspector] public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mStarted = false;
     float mStartTime = 0f;
-    float mDuration = 0f;
-    float mAmountPerDelta = 1000f;
+    float mDirection = 1f;
     float mFactor = 0f;
-
-    public float amountPerDelta
-    {
-        get
-        {
-            if (mDuration != duration)
-            {
-                mDuration = duration;
-                mAmountPerDelta = Mathf.Abs(duration > 0f ? 1f / duration : 1000f) * Mathf.Sign(mAmountPerDelta);
-            }
-            return mAmountPerDelta;
-        }
-    }
-
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
-    /// <summary>+1 playing forward, -1 playing in reverse.</summary>
-    public int direction
-    {
-        get { return amountPerDelta < 0f ? -1 : 1; }
-    }
 
     protected virtual void Start()
     {
         Update();
     }
 
+    // As NGUI's default, the tween runs on unscaled time.
     void Update()
     {
-        float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-        float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
-
+        float time = Time.unscaledTime;
         if (!mStarted)
         {
             mStarted = true;
@@ -79,87 +41,40 @@ public abstract class UITweener : MonoBehaviour
         }
         if (time < mStartTime) return;
 
-        mFactor += amountPerDelta * delta;
-
-        if (style == Style.Loop)
-        {
-            if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
-        }
-        else if (style == Style.PingPong)
-        {
-            if (mFactor > 1f)
-            {
-                mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-            else if (mFactor < 0f)
-            {
-                mFactor = -mFactor;
-                mFactor -= Mathf.Floor(mFactor);
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-        }
+        mFactor += mDirection * (duration > 0f ? Time.unscaledDeltaTime / duration : 1000f);
+        if (style == Style.Loop && mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor);
 
         if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
         {
             mFactor = Mathf.Clamp01(mFactor);
-            Sample(mFactor, true);
+            Sample(mFactor);
             enabled = false;
-            if (current == null)
-            {
-                UITweener before = current;
-                current = this;
-                EventDelegate.Execute(onFinished);
-                current = before;
-            }
         }
-        else Sample(mFactor, false);
+        else Sample(mFactor);
     }
 
-    public void Sample(float factor, bool isFinished)
+    private void Sample(float factor)
     {
         float val = Mathf.Clamp01(factor);
-        switch (method)
+        if (method == Method.BounceIn)
         {
-            case Method.EaseIn:
-                val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
-                break;
-            case Method.EaseOut:
-                val = Mathf.Sin(0.5f * Mathf.PI * val);
-                break;
-            case Method.EaseInOut:
-                const float pi2 = Mathf.PI * 2f;
-                val = val - Mathf.Sin(val * pi2) / pi2;
-                break;
-            case Method.BounceIn:
-                val = BounceLogic(val);
-                break;
-            case Method.BounceOut:
-                val = 1f - BounceLogic(1f - val);
-                break;
+            if (val < 0.363636f) val = 7.5685f * val * val;
+            else if (val < 0.727272f) val = 7.5625f * (val -= 0.545454f) * val + 0.75f;
+            else if (val < 0.90909f) val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
+            else val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
         }
-        OnUpdate(val, isFinished);
+        OnUpdate(val);
     }
 
-    private static float BounceLogic(float val)
+    public void Play() { PlayForward(); }
+
+    public void PlayForward() { Play(1f); }
+
+    public void PlayReverse() { Play(-1f); }
+
+    private void Play(float direction)
     {
-        if (val < 0.363636f) val = 7.5685f * val * val;
-        else if (val < 0.727272f) val = 7.5625f * (val -= 0.545454f) * val + 0.75f;
-        else if (val < 0.90909f) val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
-        else val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
-        return val;
-    }
-
-    public void Play() { Play(true); }
-
-    public void PlayForward() { Play(true); }
-
-    public void PlayReverse() { Play(false); }
-
-    public void Play(bool forward)
-    {
-        mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        if (!forward) mAmountPerDelta = -mAmountPerDelta;
+        mDirection = direction;
         enabled = true;
         Update();
     }
@@ -167,30 +82,9 @@ public abstract class UITweener : MonoBehaviour
     public void ResetToBeginning()
     {
         mStarted = false;
-        mFactor = amountPerDelta < 0f ? 1f : 0f;
-        Sample(mFactor, false);
+        mFactor = mDirection < 0f ? 1f : 0f;
+        Sample(mFactor);
     }
 
-    public void Toggle()
-    {
-        if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-        else mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        enabled = true;
-    }
-
-    protected abstract void OnUpdate(float factor, bool isFinished);
-
-    /// <summary>Adds (or reuses) a tween of type T on go, reset to play forward from the start over duration.</summary>
-    public static T Begin<T>(GameObject go, float duration) where T : UITweener
-    {
-        T comp = go.GetComponent<T>();
-        if (comp == null) comp = go.AddComponent<T>();
-        comp.mStarted = false;
-        comp.duration = duration;
-        comp.mFactor = 0f;
-        comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
-        comp.style = Style.Once;
-        comp.enabled = true;
-        return comp;
-    }
+    protected abstract void OnUpdate(float factor);
 }

@@ -1,50 +1,17 @@
-// Stand-in for NGUI's UIWidget: colour, alpha, depth, size and pivot of a drawn element.
+// Stand-in for NGUI's UIWidget: colour, depth and size of a drawn element.
 using UnityEngine;
 
-public class UIWidget : UIRect
+public class UIWidget : MonoBehaviour
 {
     public enum Pivot
     {
-        TopLeft,
-        Top,
-        TopRight,
-        Left,
-        Center,
-        Right,
-        BottomLeft,
-        Bottom,
-        BottomRight
+        Top
     }
 
-    [HideInInspector][SerializeField] protected Color mColor = Color.white;
-    [HideInInspector][SerializeField] protected Pivot mPivot = Pivot.Center;
+    public Color color = Color.white;
+    public int depth = 0;
     [HideInInspector][SerializeField] protected int mWidth = 100;
     [HideInInspector][SerializeField] protected int mHeight = 100;
-    [HideInInspector][SerializeField] protected int mDepth = 0;
-
-    public Color color
-    {
-        get { return mColor; }
-        set { mColor = value; }
-    }
-
-    public override float alpha
-    {
-        get { return mColor.a; }
-        set { mColor.a = value; }
-    }
-
-    public Pivot pivot
-    {
-        get { return mPivot; }
-        set { mPivot = value; }
-    }
-
-    public int depth
-    {
-        get { return mDepth; }
-        set { mDepth = value; }
-    }
 
     public int width
     {
@@ -63,27 +30,12 @@ public class UIWidget : UIRect
         get { return new Vector2(mWidth, mHeight); }
     }
 
-    public virtual Texture mainTexture
-    {
-        get { return null; }
-        set { }
-    }
-
-    public virtual Material material
-    {
-        get { return null; }
-        set { }
-    }
-
-    /// <summary>Snaps the widget to whole pixels with a unit scale, sized to its content where it has one.</summary>
+    // Snaps the widget to whole pixels with a unit scale.
     public virtual void MakePixelPerfect()
     {
         Vector3 pos = transform.localPosition;
-        pos.x = Mathf.Round(pos.x);
-        pos.y = Mathf.Round(pos.y);
-        pos.z = Mathf.Round(pos.z);
-        transform.localPosition = pos;
+        transform.localPosition = new Vector3((float)System.Math.Round(pos.x), (float)System.Math.Round(pos.y), (float)System.Math.Round(pos.z));
         Vector3 scale = transform.localScale;
-        transform.localScale = new Vector3(Mathf.Sign(scale.x), Mathf.Sign(scale.y), 1f);
+        transform.localScale = new Vector3(scale.x < 0f ? -1f : 1f, scale.y < 0f ? -1f : 1f, 1f);
     }
 }

@@ -5,10 +5,8 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// The device behind UnityPlayer.currentActivity: it records the calls, keeps the push reminders,
-    /// answers getIMSI, and is the billing stand-in: Pay answers unpaid unless a test said otherwise.
-    /// </summary>
+    // The device behind UnityPlayer.currentActivity: records the calls and push reminders, answers getIMSI,
+    // and is the billing stand-in: Pay answers unpaid unless a test said otherwise.
     public static class AndroidDevice
     {
         private static bool s_AnswerPaid;
@@ -18,7 +16,7 @@ namespace UnityEngine
         public static readonly List<int> Reminders = new List<int>();
         public static bool IsServiceRunning;
 
-        /// <summary>Only a test's own call makes the billing stand-in answer "paid".</summary>
+        // Only a test's own call makes the billing stand-in answer "paid".
         public static void AnswerPaidForTest(bool paid)
         {
             s_AnswerPaid = paid;
@@ -26,7 +24,6 @@ namespace UnityEngine
 
         internal static object Call(string method, object[] args)
         {
-            args = args ?? new object[0];
             string[] texts = new string[args.Length];
             for (int i = 0; i < args.Length; i++) texts[i] = Text(args[i]);
             lock (Calls) Calls.Add(method + "(" + string.Join(", ", texts) + ")");
@@ -37,29 +34,17 @@ namespace UnityEngine
                 case "isServiceRunning":
                     return IsServiceRunning;
                 case "StartNewService":
-                    if (args.Length > 1)
-                    {
-                        Reminders.Add(Convert.ToInt32(args[1], CultureInfo.InvariantCulture));
-                        IsServiceRunning = true;
-                    }
+                    Reminders.Add(Convert.ToInt32(args[1], CultureInfo.InvariantCulture));
+                    IsServiceRunning = true;
                     return null;
                 case "Pay":
-                    Pay(args);
+                    // Pay(payCode, produceName, produceSummary, cpparam, gameObject, method): the answer
+                    // "<payCode>|<result>" (0 paid, 1 failed, 2 cancelled) comes by UnitySendMessage next frame.
+                    Scene.QueueMessage(texts[4], texts[5], texts[0] + "|" + (s_AnswerPaid ? "0" : "1"));
                     return null;
                 default:
                     return null;
             }
-        }
-
-        // Pay(payCode, produceName, produceSummary, cpparam, gameObject, runtimeScriptMethod):
-        // the answer "<payCode>|<result>" (0 paid, 1 failed, 2 cancelled) comes by UnitySendMessage
-        // on the next frame.
-        private static void Pay(object[] args)
-        {
-            if (args.Length < 6) return;
-            string payCode = Text(args[0]);
-            string result = s_AnswerPaid ? "0" : "1";
-            Scene.QueueMessage(Text(args[4]), Text(args[5]), payCode + "|" + result);
         }
 
         private static string Text(object o)
@@ -84,34 +69,23 @@ namespace UnityEngine
         internal readonly string m_ClassName;
         internal bool m_IsActivity;
 
-        public AndroidJavaObject(string className, params object[] args)
+        internal AndroidJavaObject(string className)
         {
             m_ClassName = className;
         }
 
-        private bool IsActivity
-        {
-            get { return m_IsActivity; }
-        }
-
         public void Call(string methodName, params object[] args)
         {
-            if (IsActivity) AndroidDevice.Call(methodName, args);
+            if (m_IsActivity) AndroidDevice.Call(methodName, args);
         }
 
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
-            object r = IsActivity ? AndroidDevice.Call(methodName, args) : null;
+            object r = m_IsActivity ? AndroidDevice.Call(methodName, args) : null;
             if (r == null) return default(ReturnType);
             if (r is ReturnType) return (ReturnType)r;
             return (ReturnType)Convert.ChangeType(r, typeof(ReturnType), CultureInfo.InvariantCulture);
         }
-
-        public void CallStatic(string methodName, params object[] args) { }
-
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-
-        public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
 
         public FieldType GetStatic<FieldType>(string fieldName)
         {

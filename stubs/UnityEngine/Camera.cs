@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Camera (Camera.main = the first active, enabled camera tagged "MainCamera").
+// Stand-in for UnityEngine.Camera (Camera.main = the first active, enabled camera tagged "MainCamera") and Animator.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,27 +7,10 @@ namespace UnityEngine
     {
         private static readonly List<Camera> s_Active = new List<Camera>();
 
-        public float depth;
-        public bool orthographic = true;
-        public float orthographicSize = 1f;
-        public float fieldOfView = 60f;
-        public int cullingMask = -1;
-
         public static Camera main
         {
-            get
-            {
-                foreach (Camera c in s_Active)
-                {
-                    if (!c.IsNull() && c.gameObject.CompareTag("MainCamera")) return c;
-                }
-                return null;
-            }
+            get { return s_Active.Find(c => !c.IsNull() && c.gameObject.tag == "MainCamera"); }
         }
-
-        public static Camera[] allCameras { get { return s_Active.ToArray(); } }
-
-        public static int allCamerasCount { get { return s_Active.Count; } }
 
         internal void Register(bool on)
         {
@@ -40,6 +23,5 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public float speed = 1f;
     }
 }

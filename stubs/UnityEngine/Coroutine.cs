@@ -1,15 +1,11 @@
-// Stand-in for Unity's coroutine scheduler objects: Coroutine, YieldInstruction, WaitForSeconds.
+// Stand-in for Unity's coroutine objects: Coroutine and WaitForSeconds.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float m_Seconds;
 
@@ -19,53 +15,43 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
+    // Yields: null or WWW (next frame), WaitForSeconds, a Coroutine, or a nested IEnumerator.
+    public sealed class Coroutine
     {
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public virtual void Reset() { }
-    }
-
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
-        internal string m_MethodName;
-        internal bool m_Done;
-
-        private readonly Coroutine m_ParentOfNested;
-        private Coroutine m_Nested;           // a yielded IEnumerator, run as part of this coroutine
+        private readonly MonoBehaviour m_Owner;
+        private readonly IEnumerator m_Root;
+        private bool m_Done;
+        private bool m_InRun;
+        private Coroutine m_Nested;
         private readonly List<Coroutine> m_Waiters = new List<Coroutine>();
         private object m_Wait;
         private int m_YieldFrame;
         private float m_WaitUntil;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, Coroutine parentOfNested)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
             m_Root = routine;
-            m_ParentOfNested = parentOfNested;
         }
 
-        /// <summary>True when the thing it waits for is over and it may run on.</summary>
+        // True when the thing it waits for is over and it may run on.
         internal bool IsReady()
         {
             if (m_Done) return false;
             if (m_Wait is Coroutine) return ((Coroutine)m_Wait).m_Done;
             if (Time.frameCount <= m_YieldFrame) return false;
-            if (m_Wait is WaitForSeconds) return Time.time >= m_WaitUntil;
-            if (m_Wait is WWW) return ((WWW)m_Wait).isDone;
-            if (m_Wait is CustomYieldInstruction) return !((CustomYieldInstruction)m_Wait).keepWaiting;
-            return true;
+            return !(m_Wait is WaitForSeconds) || Time.time >= m_WaitUntil;
         }
 
-        /// <summary>Runs the routine up to its next yield (or its end).</summary>
-        internal void Run()
+        // Runs the routine up to its next yield (or its end).
+        internal void Step()
+        {
+            m_InRun = true;
+            try { Run(); }
+            finally { m_InRun = false; }
+        }
+
+        private void Run()
         {
             while (!m_Done)
             {
@@ -77,8 +63,7 @@ namespace UnityEngine
                 catch (Exception e)
                 {
                     Debug.LogException(e);
-                    Finish();
-                    return;
+                    more = false;
                 }
                 if (!more)
                 {
@@ -93,68 +78,43 @@ namespace UnityEngine
                     m_WaitUntil = Time.time + ((WaitForSeconds)y).m_Seconds;
                     return;
                 }
-                if (y is Coroutine)
+                if (y is IEnumerator)
                 {
-                    Coroutine other = (Coroutine)y;
-                    if (other.m_Done) continue;
-                    other.m_Waiters.Add(this);
-                    return;
+                    m_Nested = new Coroutine(m_Owner, (IEnumerator)y);
+                    y = m_Wait = m_Nested;
+                    Scene.StartCoroutine(m_Nested);
                 }
-                if (y is IEnumerator && !(y is CustomYieldInstruction))
-                {
-                    Coroutine nested = new Coroutine(m_Owner, (IEnumerator)y, this);
-                    m_Nested = nested;
-                    m_Wait = nested;
-                    nested.m_Waiters.Add(this);
-                    Scene.StartCoroutine(nested);
-                    if (nested.m_Done) continue;
-                    return;
-                }
+                Coroutine other = y as Coroutine;
+                if (other == null) return;
+                if (other.m_Done) continue;
+                other.m_Waiters.Add(this);
                 return;
             }
         }
 
         private void Finish()
         {
-            if (m_Done) return;
-            m_Done = true;
-            Scene.RemoveCoroutine(this);
-            if (m_Owner != null) m_Owner.m_Coroutines.Remove(this);
+            End();
             foreach (Coroutine w in m_Waiters.ToArray())
             {
                 // The waiter goes on at once, as Unity resumes it right after the awaited one ends.
-                if (!w.m_Done && ReferenceEquals(w.m_Wait, this) && !w.InRun) w.ResumeAfterWait();
+                if (!w.m_Done && ReferenceEquals(w.m_Wait, this) && !w.m_InRun) w.Step();
             }
             m_Waiters.Clear();
         }
 
-        private bool m_InRun;
-        private bool InRun { get { return m_InRun; } }
-
-        private void ResumeAfterWait()
+        private void End()
         {
-            m_InRun = true;
-            try { Run(); }
-            finally { m_InRun = false; }
-        }
-
-        internal void Start()
-        {
-            ResumeAfterWait();
-        }
-
-        internal void Step()
-        {
-            ResumeAfterWait();
+            m_Done = true;
+            Scene.RemoveCoroutine(this);
+            m_Owner.m_Coroutines.Remove(this);
         }
 
         internal void Stop()
         {
             if (m_Done) return;
             if (m_Nested != null) m_Nested.Stop();
-            m_Done = true;
-            Scene.RemoveCoroutine(this);
-            if (m_Owner != null) m_Owner.m_Coroutines.Remove(this);
+            End();
             m_Waiters.Clear();
         }
     }

@@ -7,23 +7,16 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Copies what Unity serializes: public and [SerializeField] instance fields (not static, readonly,
-    /// [NonSerialized] or delegates) of serializable types. References to objects inside the copied
-    /// tree point to their copies, also inside arrays, lists and [Serializable] classes.
-    /// </summary>
+    // Copies public and [SerializeField] fields of serializable types; references into the copied tree
+    // point to the copies, also inside arrays, lists and [Serializable] classes.
     internal static class ObjectCloner
     {
         private static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Instantiate(Object original, Transform parent, bool setPose, Vector3 position, Quaternion rotation)
+        internal static Object Instantiate(Object original, bool setPose, Vector3 position, Quaternion rotation)
         {
-            if (ReferenceEquals(original, null) || original.IsNull())
-                throw new ArgumentException("The Object you want to instantiate is null.");
-
-            GameObject source = original as GameObject;
-            if (source == null && original is Component) source = ((Component)original).gameObject;
-            if (source == null) return CloneAsset(original);
+            GameObject source = original is Component ? ((Component)original).gameObject : original as GameObject;
+            if (!source) throw new ArgumentException("The Object you want to instantiate is null.");
 
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
@@ -40,33 +33,8 @@ namespace UnityEngine
                 clone.transform.localPosition = source.transform.position;
                 clone.transform.localRotation = source.transform.rotation;
             }
-            clone.m_InScene = true;
-            Scene.SetInScene(clone, true);
-            Scene.AddRoot(clone);
-            if (parent != null) clone.transform.SetParent(parent, false);
-            else Scene.RefreshActive(clone);
+            Scene.Adopt(clone);
             return map[original];
-        }
-
-        private static Object CloneAsset(Object original)
-        {
-            Object copy = (Object)RuntimeHelpers.GetUninitializedObject(original.GetType());
-            foreach (FieldInfo f in AllFields(original.GetType()))
-                f.SetValue(copy, f.GetValue(original));
-            copy.name = original.name + "(Clone)";
-            return copy;
-        }
-
-        private static IEnumerable<FieldInfo> AllFields(Type type)
-        {
-            for (Type t = type; t != null; t = t.BaseType)
-            {
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (t == typeof(Object) && f.Name == "m_InstanceID") continue;
-                    yield return f;
-                }
-            }
         }
 
         private static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
@@ -74,7 +42,6 @@ namespace UnityEngine
             GameObject dst = new GameObject(src.name, false);
             dst.m_ActiveSelf = src.m_ActiveSelf;
             dst.tag = src.tag;
-            dst.layer = src.layer;
             dst.transform.localPosition = src.transform.localPosition;
             dst.transform.localRotation = src.transform.localRotation;
             dst.transform.localScale = src.transform.localScale;

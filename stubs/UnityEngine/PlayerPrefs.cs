@@ -13,7 +13,7 @@ namespace UnityEngine
         private static readonly object s_Lock = new object();
         private static string s_FilePath;
 
-        /// <summary>The file the preferences live in (read when set, written on every change); null = memory only.</summary>
+        // The file the preferences live in (read when set, written on every change); null = memory only.
         public static string FilePath
         {
             get { return s_FilePath; }
@@ -29,7 +29,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -37,13 +36,6 @@ namespace UnityEngine
         {
             object v = Get(key);
             return v is int ? (int)v : defaultValue;
-        }
-
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object v = Get(key);
-            return v is float ? (float)v : defaultValue;
         }
 
         public static string GetString(string key) { return GetString(key, string.Empty); }
@@ -56,23 +48,6 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             lock (s_Lock) return key != null && s_Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (s_Lock)
-            {
-                if (key != null && s_Values.Remove(key)) Write();
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_Lock)
-            {
-                s_Values.Clear();
-                Write();
-            }
         }
 
         public static void Save()
@@ -92,7 +67,6 @@ namespace UnityEngine
 
         private static void Set(string key, object value)
         {
-            if (key == null) throw new ArgumentNullException("key");
             lock (s_Lock)
             {
                 s_Values[key] = value;
@@ -100,17 +74,15 @@ namespace UnityEngine
             }
         }
 
-        // File: one line per key: escaped key, TAB, i/f/s, TAB, escaped value.
+        // File: one line per key: escaped key, TAB, i/s, TAB, escaped value.
         private static void Write()
         {
             if (string.IsNullOrEmpty(s_FilePath)) return;
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in s_Values)
             {
-                string type, text;
-                if (kv.Value is int) { type = "i"; text = ((int)kv.Value).ToString(CultureInfo.InvariantCulture); }
-                else if (kv.Value is float) { type = "f"; text = ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture); }
-                else { type = "s"; text = (string)kv.Value; }
+                string type = kv.Value is int ? "i" : "s";
+                string text = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
                 sb.Append(Escape(kv.Key)).Append('\t').Append(type).Append('\t').Append(Escape(text)).Append('\n');
             }
             string dir = Path.GetDirectoryName(Path.GetFullPath(s_FilePath));
@@ -127,14 +99,8 @@ namespace UnityEngine
                 if (line.Length == 0) continue;
                 string[] parts = line.Split('\t');
                 if (parts.Length != 3) continue;
-                string key = Unescape(parts[0]);
                 string text = Unescape(parts[2]);
-                switch (parts[1])
-                {
-                    case "i": s_Values[key] = int.Parse(text, CultureInfo.InvariantCulture); break;
-                    case "f": s_Values[key] = float.Parse(text, CultureInfo.InvariantCulture); break;
-                    default: s_Values[key] = text; break;
-                }
+                s_Values[Unescape(parts[0])] = parts[1] == "i" ? int.Parse(text, CultureInfo.InvariantCulture) : (object)text;
             }
         }
 

@@ -30,8 +30,6 @@ namespace UnityEngine
             s_Roots.Remove(go);
         }
 
-        internal static int RootIndex(GameObject go) { return s_Roots.IndexOf(go); }
-
         internal static List<GameObject> Roots { get { return s_Roots; } }
 
         internal static void SetInScene(GameObject go, bool inScene)
@@ -41,7 +39,7 @@ namespace UnityEngine
                 SetInScene(c.gameObject, inScene);
         }
 
-        /// <summary>Puts a tree built outside the scene (view, clone) into it and wakes it.</summary>
+        // Puts a tree built outside the scene (view, clone) into it and wakes it.
         internal static void Adopt(GameObject root)
         {
             SetInScene(root, true);
@@ -105,7 +103,7 @@ namespace UnityEngine
 
         // ---- activation ----
 
-        /// <summary>Tells every object of the subtree whose active state changed: Awake/OnEnable or OnDisable.</summary>
+        // Tells every object of the subtree whose active state changed: Awake/OnEnable or OnDisable.
         internal static void RefreshActive(GameObject go)
         {
             List<GameObject> subtree = new List<GameObject>(Walk(go, true));
@@ -183,11 +181,6 @@ namespace UnityEngine
             Component c = obj as Component;
             if (c != null)
             {
-                if (c is Transform)
-                {
-                    Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                    return;
-                }
                 if (c.m_GameObject != null && c.m_GameObject.m_NotifiedActive) Deactivate(c);
                 if (c.m_Awoken && c is MonoBehaviour) CallMessage(c, "OnDestroy");
                 ClearBehaviour(c);
@@ -255,7 +248,7 @@ namespace UnityEngine
 
         // ---- levels ----
 
-        /// <summary>Inside a frame (or a level load) the load waits for the end of the frame; from the host it is done at once.</summary>
+        // Inside a frame (or a level load) the load waits for the end of the frame; from the host it is done at once.
         internal static void LoadLevel(string name)
         {
             if (s_InFrame || s_Loading) s_PendingLevel = name;
@@ -274,13 +267,6 @@ namespace UnityEngine
                 }
                 Application.s_LoadedLevelName = name;
                 foreach (GameObject root in scene) Adopt(root);
-                foreach (GameObject go in AllSceneObjects(false))
-                {
-                    foreach (Component c in go.LiveComponents())
-                    {
-                        if (c is MonoBehaviour && !c.IsNull()) CallMessage(c, "OnLevelWasLoaded", 0, true, true);
-                    }
-                }
             }
             finally
             {
@@ -293,7 +279,7 @@ namespace UnityEngine
         internal static void StartCoroutine(Coroutine co)
         {
             s_Coroutines.Add(co);
-            co.Start();
+            co.Step();
         }
 
         internal static void RemoveCoroutine(Coroutine co)
@@ -328,7 +314,7 @@ namespace UnityEngine
                     if (t.Cancelled || t.Due > Time.time) continue;
                     if (t.Repeat > 0f) t.Due += t.Repeat;
                     else mb.m_Invokes.Remove(t);
-                    CallMessage(mb, t.MethodName, null, false, false);
+                    CallMessage(mb, t.MethodName);
                     if (mb.IsNull()) break;
                 }
                 if (mb.m_Invokes.Count == 0) s_InvokeOwners.Remove(mb);
@@ -337,7 +323,7 @@ namespace UnityEngine
 
         // ---- messages ----
 
-        /// <summary>Queues a message from outside the main thread (UnitySendMessage); delivered next frame.</summary>
+        // Queues a message from outside the main thread (UnitySendMessage); delivered next frame.
         internal static void QueueMessage(string objectName, string method, string message)
         {
             lock (s_MessageLock) s_PendingMessages.Add(new[] { objectName, method, message });
@@ -354,38 +340,24 @@ namespace UnityEngine
             foreach (string[] m in pending) UnityHost.SendMessageTo(m[0], m[1], m[2]);
         }
 
-        internal static void SendMessage(GameObject go, string methodName, object value, bool hasValue, SendMessageOptions options)
-        {
-            bool any = Deliver(go, methodName, value, hasValue);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        /// <summary>Calls the named method on every script of the object; true if one had it.</summary>
+        // Calls the named method on every script of an active object; true if one had it.
         internal static bool Deliver(GameObject go, string methodName, object value, bool hasValue)
         {
             bool any = false;
-            // Inactive objects get no messages.
             if (go.IsNull() || !go.activeInHierarchy) return false;
             foreach (Component c in go.LiveComponents())
             {
                 if (!(c is MonoBehaviour)) continue;
                 if (FindMethods(c.GetType(), methodName).Length == 0) continue;
                 any = true;
-                CallMethod(c, methodName, value, hasValue, false);
+                CallMethod(c, methodName, value, hasValue);
             }
             return any;
         }
 
         internal static void CallMessage(Component c, string methodName)
         {
-            CallMessage(c, methodName, null, false, true);
-        }
-
-        private static void CallMessage(Component c, string methodName, object value, bool hasValue, bool quiet)
-        {
-            if (FindMethods(c.GetType(), methodName).Length == 0) return;
-            CallMethod(c, methodName, value, hasValue, false);
+            CallMethod(c, methodName, null, false);
         }
 
         internal static MethodInfo[] FindMethods(Type type, string name)
@@ -414,23 +386,17 @@ namespace UnityEngine
             return found;
         }
 
-        /// <summary>Calls a method by name (any access level) with 0 or 1 argument; exceptions are logged.</summary>
-        internal static object CallMethod(object target, string methodName, object value, bool hasValue, bool logMissing)
+        // Calls a method by name (any access level) with 0 or 1 argument; exceptions are logged.
+        internal static object CallMethod(object target, string methodName, object value, bool hasValue)
         {
             MethodInfo[] methods = FindMethods(target.GetType(), methodName);
-            if (methods.Length == 0)
-            {
-                if (logMissing) Debug.LogError("Method " + methodName + " not found on " + target);
-                return null;
-            }
+            if (methods.Length == 0) return null;
             MethodInfo chosen = null;
             foreach (MethodInfo m in methods)
                 if (m.GetParameters().Length == (hasValue ? 1 : 0)) chosen = m;
             if (chosen == null) chosen = methods[0];
-            object[] args;
             ParameterInfo[] ps = chosen.GetParameters();
-            if (ps.Length == 0) args = new object[0];
-            else args = new[] { ConvertArgument(value, ps[0].ParameterType) };
+            object[] args = ps.Length == 0 ? new object[0] : new[] { ConvertArgument(value, ps[0].ParameterType) };
             try
             {
                 return chosen.Invoke(target, args);
@@ -446,15 +412,7 @@ namespace UnityEngine
         {
             if (value == null) return type.IsValueType ? Activator.CreateInstance(type) : null;
             if (type.IsInstanceOfType(value)) return value;
-            try
-            {
-                if (type.IsEnum) return Enum.ToObject(type, value);
-                return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
-            }
-            catch (Exception)
-            {
-                return type.IsValueType ? Activator.CreateInstance(type) : null;
-            }
+            return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // ---- the frame ----
@@ -531,7 +489,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Forgets the whole scene at once, without calling any script.</summary>
+        // Forgets the whole scene at once, without calling any script.
         internal static void Reset()
         {
             foreach (GameObject root in s_Roots.ToArray())

@@ -10,12 +10,9 @@ namespace UnityEngine
 
         public static float time { get { return s_Time; } }
         public static float unscaledTime { get { return s_UnscaledTime; } }
-        public static float timeSinceLevelLoad { get { return s_Time; } }
-        public static float realtimeSinceStartup { get { return s_UnscaledTime; } }
         public static float deltaTime { get { return UnityHost.FrameSeconds * s_TimeScale; } }
         public static float unscaledDeltaTime { get { return UnityHost.FrameSeconds; } }
         public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get { return s_FrameCount; } }
 
         public static float timeScale

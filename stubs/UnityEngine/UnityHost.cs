@@ -8,28 +8,17 @@ namespace UnityEngine
 {
     public static class UnityHost
     {
-        /// <summary>The Resources folder (views, tables, words).</summary>
         public static string ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-
-        /// <summary>Application.persistentDataPath.</summary>
-        public static string PersistentDataPath = Path.Combine(Path.GetTempPath(), "unityhost", "persistent");
-
-        /// <summary>Application.streamingAssetsPath.</summary>
-        public static string StreamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-
-        /// <summary>Simulated length of one frame, in unscaled seconds.</summary>
+        // Simulated length of one frame, in unscaled seconds.
         public static float FrameSeconds = 1f / 30f;
-
-        /// <summary>Where Debug writes (standard error by default; null = nowhere).</summary>
+        // Where Debug writes (null = nowhere).
         public static TextWriter Log = Console.Error;
-
-        /// <summary>Exceptions thrown by scripts (Unity logs them and goes on).</summary>
+        // Exceptions thrown by scripts (Unity logs them and goes on).
         public static readonly List<Exception> Exceptions = new List<Exception>();
-
-        /// <summary>Set by Application.Quit().</summary>
+        // Set by Application.Quit().
         public static bool QuitRequested;
 
-        /// <summary>Destroys every object at once (no script runs) and clears time, input, prefs, level, random, device.</summary>
+        // Destroys every object at once (no script runs) and clears time, input, prefs, level, random, device.
         public static void Reset()
         {
             Scene.Reset();
@@ -45,29 +34,27 @@ namespace UnityEngine
             lock (Exceptions) Exceptions.Clear();
             UIButton.current = null;
             UICamera.list.Clear();
-            UITweener.current = null;
         }
 
-        /// <summary>One frame: Start, Update, coroutines, Invoke, LateUpdate, destroys and a pending LoadLevel; then time advances.</summary>
+        // One frame: Start, Update, coroutines, Invoke, LateUpdate, destroys and a pending LoadLevel; then time advances.
         public static void Frame()
         {
             Scene.Frame();
         }
 
-        /// <summary>Frames for that many unscaled seconds.</summary>
         public static void Run(float seconds)
         {
             int frames = Math.Max(1, (int)Math.Ceiling(seconds / FrameSeconds - 1e-4));
             for (int i = 0; i < frames; i++) Scene.Frame();
         }
 
-        /// <summary>GetKeyDown/GetKey/GetKeyUp are true for this key during the next frame only.</summary>
+        // GetKeyDown/GetKeyUp are true for this key during the next frame only.
         public static void PressKey(KeyCode key)
         {
             Input.Press(key);
         }
 
-        /// <summary>NGUI click: an object active in the hierarchy gets OnClick; true if one of its scripts took it.</summary>
+        // NGUI click: an object active in the hierarchy gets OnClick; true if one of its scripts took it.
         public static bool Click(GameObject go)
         {
             if (go == null || !go.activeInHierarchy) return false;
@@ -81,19 +68,15 @@ namespace UnityEngine
             return Click(go);
         }
 
-        /// <summary>UnitySendMessage: the named object's scripts get the method with the message.</summary>
+        // UnitySendMessage: the named object's scripts get the method with the message.
         public static void SendMessageTo(string objectName, string method, string message)
         {
             GameObject go = GameObject.Find(objectName);
-            if (go == null)
-            {
-                Debug.LogWarning("UnitySendMessage: no object named " + objectName);
-                return;
-            }
-            go.SendMessage(method, message);
+            if (go == null) Debug.LogWarning("UnitySendMessage: no object named " + objectName);
+            else Scene.Deliver(go, method, message, true);
         }
 
-        /// <summary>Object by path from a root ("Camera/SystemSetUI"), inactive ones included.</summary>
+        // Object by path from a root ("Camera/SystemSetUI"), inactive ones included.
         public static GameObject FindPath(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
@@ -107,13 +90,7 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Every root object of the scene.</summary>
-        public static GameObject[] Roots()
-        {
-            return Scene.Roots.ToArray();
-        }
-
-        /// <summary>Indented tree under go (all roots when null): names, [inactive], and each widget's text/sprite/texture.</summary>
+        // Indented tree under go (all roots when null): names, [inactive], and each widget's text/sprite/texture.
         public static string Print(GameObject go)
         {
             StringBuilder sb = new StringBuilder();
@@ -145,7 +122,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A component that shows itself in UnityHost.Print.</summary>
+    // A component that shows itself in UnityHost.Print.
     internal interface IHostDescribed
     {
         string Describe();

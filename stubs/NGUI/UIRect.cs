@@ -1,7 +1,0 @@
-// Stand-in for NGUI's UIRect: the base of widgets and panels (alpha).
-using UnityEngine;
-
-public abstract class UIRect : MonoBehaviour
-{
-    public abstract float alpha { get; set; }
-}

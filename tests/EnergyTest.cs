@@ -102,8 +102,10 @@ public class EnergyTest : GameTest
         Assert.Equal(22, Power);
         Assert.Matches(@"^02:[34]\d后\+1$", GameHallAgain.GameScencePower);
 
-        // The third window ends: one more point and a new window from now.
-        PlayerPrefs.SetString("PowerTime", DateTime.Now.AddSeconds(-(14 * 60 + 59.3)).ToString());
+        // The third window ends (14:59 gone; the stored time keeps whole seconds, so start early
+        // in a second): one more point and a new window from now.
+        while (DateTime.Now.Millisecond > 700) System.Threading.Thread.Sleep(50);
+        PlayerPrefs.SetString("PowerTime", DateTime.Now.AddSeconds(-899).ToString());
         UnityHost.Run(2f);
         Assert.Equal(23, Power);
         Assert.True((DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("PowerTime"))).TotalSeconds < 3);

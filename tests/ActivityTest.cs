@@ -121,7 +121,7 @@ public class ActivityTest : GameTest
         UnityHost.Click(p + "Btn");
         UnityHost.Frame();
         AndroidDevice.AnswerPaidForTest(true);
-        BuyGameGoldRMB.instance.PayManager(3);
+        UnityHost.Click("GameMainCamera/HallUI/Windows/Recharge/Gold200");
         UnityHost.Run(0.5f);
         UnityHost.Click("GameMainCamera/HallUI/Windows/Recharge/CloseBtn");
         Assert.Equal("我要领取|True", Button(p + "Btn"));

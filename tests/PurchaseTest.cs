@@ -39,7 +39,7 @@ public class PurchaseTest : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("LevelUnlock16"));
 
         OpenBuyGold();
-        BuyGameGoldRMB.instance.PayManager(3);
+        UnityHost.Click("GameMainCamera/HallUI/Windows/Recharge/Gold200");
         UnityHost.Frame();
         Assert.Equal("103:30000900005;3:30000900001;", failed);
         Assert.Equal(gold, Gold);
@@ -81,7 +81,7 @@ public class PurchaseTest : GameTest
         AndroidDevice.AnswerPaidForTest(true);
         int gold = Gold;
         OpenBuyGold();
-        BuyGameGoldRMB.instance.PayManager(3);
+        UnityHost.Click("GameMainCamera/HallUI/Windows/Recharge/Gold200");
         UnityHost.Frame();
         Assert.Equal(gold + 200, Gold);
         Assert.Equal(1, PlayerPrefs.GetInt("HasFirstRecharge"));

@@ -11,6 +11,7 @@ public class EventDelegate
 
     [SerializeField] MonoBehaviour mTarget;
     [SerializeField] string mMethodName;
+    [SerializeField] string mArgument;
     [NonSerialized] Callback mCachedCallback;
 
     public EventDelegate(Callback call)
@@ -20,10 +21,11 @@ public class EventDelegate
         if (mTarget != null) mMethodName = call.Method.Name;
     }
 
-    internal EventDelegate(MonoBehaviour target, string methodName)
+    internal EventDelegate(MonoBehaviour target, string methodName, string argument)
     {
         mTarget = target;
         mMethodName = methodName;
+        mArgument = argument;
     }
 
     private bool Is(Callback callback)
@@ -40,9 +42,11 @@ public class EventDelegate
             mCachedCallback = null;
             for (Type t = mTarget.GetType(); t != null && mCachedCallback == null; t = t.BaseType)
             {
-                MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, mArgument == null ? Type.EmptyTypes : new[] { typeof(int) }, null);
+                MonoBehaviour target = mTarget;
+                object[] args = mArgument == null ? null : new object[] { int.Parse(mArgument) };
                 if (m != null && m.ReturnType == typeof(void))
-                    mCachedCallback = (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, m);
+                    mCachedCallback = args == null ? (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, m) : () => m.Invoke(target, args);
             }
             if (mCachedCallback == null) Debug.LogError("Could not find method '" + mMethodName + "' on " + mTarget.GetType());
         }

@@ -13,11 +13,12 @@ public class EventDelegate
     [SerializeField] string mMethodName;
     [SerializeField] string mArgument;
     [NonSerialized] Callback mCachedCallback;
+    [NonSerialized] MonoBehaviour mCachedFor;
 
     public EventDelegate(Callback call)
     {
         mCachedCallback = call;
-        mTarget = call.Target as MonoBehaviour;
+        mTarget = mCachedFor = call.Target as MonoBehaviour;
         if (mTarget != null) mMethodName = call.Method.Name;
     }
 
@@ -37,9 +38,10 @@ public class EventDelegate
     private Callback Get()
     {
         if (mTarget == null) return mMethodName == null ? mCachedCallback : null;
-        if (mCachedCallback == null || !ReferenceEquals(mCachedCallback.Target, mTarget))
+        if (mCachedCallback == null || !ReferenceEquals(mCachedFor, mTarget))
         {
             mCachedCallback = null;
+            mCachedFor = mTarget;
             for (Type t = mTarget.GetType(); t != null && mCachedCallback == null; t = t.BaseType)
             {
                 MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, mArgument == null ? Type.EmptyTypes : new[] { typeof(int) }, null);

@@ -16,6 +16,8 @@ public class PlayerInfo : Singleton<PlayerInfo>
 
     private const string PowerKey = "Power";
     private const string PowerTimeKey = "PowerTime";
+    private const string GrantedKey = "ExitPowerss";
+    private const string GrantedPointsKey = "hoursNow";
     private const string LastClearedKey = "LastClearedLevelID";
     private const string LevelStarKey = "LevelStar";
     private const string LevelScoreKey = "LevelScore";
@@ -148,29 +150,53 @@ public class PlayerInfo : Singleton<PlayerInfo>
         if (before >= Power.MaxPower && after < Power.MaxPower)
         {
             PlayerPrefs.SetString(PowerTimeKey, DateTime.Now.ToString());
+            PlayerPrefs.SetInt(GrantedKey, 0);
+        }
+    }
+
+    /// <summary>
+    /// 加上自 PowerTime 起恢复、还没加过的体力（最多加满）。和 GameHallAgain 同一套记账：
+    /// ExitPowerss 为 1 时 hoursNow 是已经加过的点数；体力满时清零
+    /// </summary>
+    private void AddRegainedPower(TimeSpan passed)
+    {
+        int power = GetPower();
+        if (power >= Power.MaxPower)
+        {
+            PlayerPrefs.SetInt(GrantedKey, 0);
+            return;
+        }
+        int points = (int)(passed.Ticks / PowerInterval.Ticks);
+        int granted = PlayerPrefs.GetInt(GrantedKey) == 1 ? PlayerPrefs.GetInt(GrantedPointsKey) : 0;
+        if (points > granted)
+        {
+            AddPlayerPower(Math.Min(points - granted, Power.MaxPower - power));
+            PlayerPrefs.SetInt(GrantedKey, 1);
+            PlayerPrefs.SetInt(GrantedPointsKey, points);
         }
     }
 
     /// <summary>
     /// 体力信息："strengthValue" 当前体力 (int)，"remainingTime" 到下一点体力的时间 (TimeSpan，
-    /// 体力满时为 0)。每 5 分钟一点，从 PowerTime 算起
+    /// 体力满时为 0)。每 5 分钟一点，从 PowerTime 算起，恢复的体力先加上
     /// </summary>
     public IDictionary<string, object> GetPowerAbout()
     {
+        TimeSpan passed = TimeSpan.Zero;
+        DateTime powerTime;
+        if (DateTime.TryParse(PlayerPrefs.GetString(PowerTimeKey, string.Empty), out powerTime))
+        {
+            passed = DateTime.Now - powerTime;
+        }
+        if (passed < TimeSpan.Zero)
+        {
+            passed = TimeSpan.Zero;
+        }
+        AddRegainedPower(passed);
         int power = GetPower();
         TimeSpan remaining = TimeSpan.Zero;
         if (power < Power.MaxPower)
         {
-            TimeSpan passed = TimeSpan.Zero;
-            DateTime powerTime;
-            if (DateTime.TryParse(PlayerPrefs.GetString(PowerTimeKey, string.Empty), out powerTime))
-            {
-                passed = DateTime.Now - powerTime;
-            }
-            if (passed < TimeSpan.Zero)
-            {
-                passed = TimeSpan.Zero;
-            }
             remaining = PowerInterval - TimeSpan.FromTicks(passed.Ticks % PowerInterval.Ticks);
         }
         Dictionary<string, object> about = new Dictionary<string, object>();

@@ -37,9 +37,10 @@ public class UnityPush : MonoBehaviour
 		
 		ts=System.DateTime.Now-powerTime;
 		
-		// 300 seconds (5 minutes) per missing point, as GameHallAgain regenerates. For example, 27
-		// energy with 600 seconds gone gives 300 * 3 - 600 = 300.
-		int time=300*(30-PlayerInfo.GetInstence().GetPower())-(int)ts.TotalSeconds;
+		// 300 seconds (5 minutes) per missing point, as GameHallAgain regenerates; points already
+		// granted since PowerTime (hoursNow while ExitPowerss is 1) are part of that time. For
+		// example, 29 energy after 2 granted, with 600 seconds gone, gives 300 * 3 - 600 = 300.
+		int time=300*(30-PlayerInfo.GetInstence().GetPower()+PlayerPrefs.GetInt("ExitPowerss")*PlayerPrefs.GetInt("hoursNow"))-(int)ts.TotalSeconds;
 		
 		Debug.LogError("time="+time);
 		AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");

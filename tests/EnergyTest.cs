@@ -113,34 +113,38 @@ public class EnergyTest : GameTest
     }
 
     [Theory]
-    [InlineData(21, "^04:5\\d$")]
-    [InlineData(30, "^体力已满$")]
-    public void HallCountdownRefreshesFromThePlayerAtZero(int powerThen, string timeThen)
+    [InlineData(20, "^04:5\\d$")]
+    [InlineData(29, "^体力已满$")]
+    public void HallCountdownGrantsThePointAtZeroAndThePanelDoesNotAgain(int power, string timeThen)
     {
-        PlayerPrefs.SetInt("Power", 20);
+        PlayerPrefs.SetInt("Power", power);
         PlayerPrefs.SetString("PowerTime", DateTime.Now.AddSeconds(-296).ToString());
         StartGame();
         Assert.Matches("^00:0[1-3]$", Text("GameMainCamera/HallUI/Top/Strength/Time"));
-        // The clock moves on as the frames will: the next point is 5 minutes away again.
-        PlayerPrefs.SetInt("Power", powerThen);
+        // The clock moves on as the frames will: a point is due.
         PlayerPrefs.SetString("PowerTime", DateTime.Now.AddSeconds(-301).ToString());
         UnityHost.Run(3f);
         Assert.Matches(timeThen, Text("GameMainCamera/HallUI/Top/Strength/Time"));
-        Assert.Equal(powerThen.ToString(), Text("GameMainCamera/HallUI/Top/Strength/Icon/Value"));
+        Assert.Equal((power + 1).ToString(), Text("GameMainCamera/HallUI/Top/Strength/Icon/Value"));
+
+        Assert.True(UnityHost.Click("GameMainCamera/HallUI/Top/Strength"));
+        UnityHost.Run(1f);
+        Assert.Equal((power + 1) + "/30", Text(Panel + "/Value"));
+        Assert.Equal(power + 1, Power);
     }
 
     [Fact]
-    public void LeavingTheGameSchedulesTheFullEnergyReminder()
+    public void LeavingTheGameSchedulesTheFullEnergyReminderAfterTheGrantedPoints()
     {
-        PlayerPrefs.SetInt("Power", 27);
-        PlayerPrefs.SetString("PowerTime", DateTime.Now.AddSeconds(-600).ToString());
-        StartGame();
+        OpenPanel(20, 0, 14 + 54 / 60.0);
+        Assert.Equal("22/30", Text(Panel + "/Value"));
+        Click("CloseBtn");
         UnityHost.PressKey(KeyCode.Escape);
         UnityHost.Frame();
         UnityHost.PressKey(KeyCode.Escape);
         UnityHost.Frame();
         Assert.True(UnityHost.QuitRequested);
-        Assert.InRange(Assert.Single(AndroidDevice.Reminders), 295, 300);
+        Assert.InRange(Assert.Single(AndroidDevice.Reminders), 2100, 2106);
 
         PlayerPrefs.SetString("LastTime", DateTime.Now.AddMinutes(-10).ToString());
         Assert.InRange(Singleton<TimeHelper>.Instance.timespan().TotalMinutes, 10, 10.1);

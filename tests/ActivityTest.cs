@@ -192,14 +192,14 @@ public class ActivityTest : GameTest
         Close();
         p = Open("MonthCard");
         var card = new GameMonthCardInfo { leftDay = 20 };
-        card.itemList.Add(new GameItem { itemId = 6, itemCount = 2 });
+        card.itemList.Add(new GameItem { itemId = 6, itemCount = 1 });
         Dispatch(new ServerResponse { cmdid = "1030", monthCardInfo = card });
         Assert.Equal("月卡剩余20天", Text(p + "Text1"));
         Assert.Equal("每天登录可领取月卡奖励", Text(p + "Text2"));
         UnityHost.Click(p + "Btn");
         UnityHost.Frame();
-        Assert.Equal(2, Props.GetItemCount(6));
-        Assert.Equal("锤子x2", RewardPanel());
+        Assert.Equal(1, Props.GetItemCount(6));
+        Assert.Equal("锤子x1", RewardPanel());
         Assert.Empty(UnityHost.Exceptions);
     }
 }

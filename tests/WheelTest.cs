@@ -154,7 +154,10 @@ public class WheelTest : GameTest, IDisposable
         PlayerPrefs.SetInt("LastClearedLevelID", 16);
         Application.LoadLevel("GameScene");
         UnityHost.Frame();
-        new GameObject("Entry").AddComponent<CJPD>().IsLeve();
+        UnityHost.Click("UI/GamblingBtn");
+        System.Threading.Thread.Sleep(300);
+        UnityHost.Frame();
         Assert.Equal(Word(2554), Tip());
+        Assert.Empty(offers);
     }
 }

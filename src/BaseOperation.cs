@@ -20,10 +20,6 @@ public class BaseOperation : Singleton<BaseOperation>
     // cmdid ("10xx") -> handler
     public Dictionary<string, HttpGameClient.ServerResponseOpt> responseHttpOpts = new Dictionary<string, HttpGameClient.ServerResponseOpt>();
 
-    // cmdid -> message class, as registered
-    public Dictionary<string, Type> responseTypes = new Dictionary<string, Type>();
-    public Dictionary<string, Type> requestTypes = new Dictionary<string, Type>();
-
     /// <summary>
     /// 注册响应处理 — a later registration of the same id replaces the earlier one.
     /// </summary>
@@ -32,18 +28,13 @@ public class BaseOperation : Singleton<BaseOperation>
         lock (LockObj)
         {
             responseHttpOpts[msgId] = handler;
-            responseTypes[msgId] = classType;
         }
     }
 
     /// <summary>
-    /// 注册请求类型
+    /// 注册请求类型 — nothing to keep: every request goes out wrapped in DXGameProtocol.
     /// </summary>
     public void AddRequest(string msgId, Type classType)
     {
-        lock (LockObj)
-        {
-            requestTypes[msgId] = classType;
-        }
     }
 }

@@ -63,7 +63,8 @@ public class ActivityTest : GameTest
     public void SevenDaysThroughTheServer()
     {
         string address = NorberoHTTPMsgManager.ServerAddress;
-        NorberoHTTPMsgManager.ServerAddress = "http://127.0.0.1:18112/dsserver/action.a";
+        int port = ServerTest.FreePort();
+        NorberoHTTPMsgManager.ServerAddress = "http://127.0.0.1:" + port + "/dsserver/action.a";
         GameServer.Server server = null;
         try
         {
@@ -77,7 +78,7 @@ public class ActivityTest : GameTest
             Assert.False(tag.activeSelf);
             Close();
 
-            server = GameServer.Server.Start(18112);
+            server = GameServer.Server.Start(port);
             int gold = Props.Gold;
             p = Open("SevenDays");
             Until(() => UnityHost.FindPath(p + "Grid").transform.childCount > 0);

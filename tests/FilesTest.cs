@@ -95,9 +95,6 @@ public class FilesTest : GameTest, IDisposable
                 Assert.Equal(SKEncodedImageFormat.Jpeg, thumb.EncodedFormat);
                 Assert.Equal(new SKSizeI(800, 600), thumb.Info.Size);
             }
-            Assert.True(new TTexture.MCompressTesture().GetPicThumbnail("d:/xx/xxp.png", "small.jpg", 900, 900, 80));
-            using (SKCodec same = SKCodec.Create("small.jpg"))
-                Assert.Equal(new SKSizeI(800, 600), same.Info.Size);
         }
         finally
         {

@@ -42,6 +42,16 @@ public abstract class GameTest : IDisposable
         Assert.Equal("GAMEHALL", Application.loadedLevelName);
     }
 
+    /// <summary>Enters a level from the hall with the earlier ones cleared (no new-player guide).</summary>
+    protected void Play(int level)
+    {
+        PlayerPrefs.SetInt("LastClearedLevelID", level - 1);
+        StartGame();
+        PlayerInfo.GetInstence().CurLevelInfo = PlayerInfo.GetInstence().GetLevelInfo(level);
+        ScreenManager.Instance.ChangeScreen(ScreenManager.Instance, "GameScene", "LOADING");
+        UnityHost.Run(1f);
+    }
+
     protected static T Find<T>(string path) where T : Component
     {
         return UnityHost.FindPath(path).GetComponent<T>();

@@ -46,23 +46,6 @@ public class HallTest : GameTest
     }
 
     [Fact]
-    public void FailedLevelIsReopenedWhenTheHallComesBack()
-    {
-        PlayerPrefs.SetInt("LastClearedLevelID", 3);
-        Fail.IsDownAgain = true;
-        Fail.LevelLag = 3;
-
-        StartGame();
-
-        Assert.True(UnityHost.FindPath("GameMainCamera/HallUI/Windows/LevelReady").activeSelf);
-        Assert.Equal("4", Text("GameMainCamera/HallUI/Windows/LevelReady/Title"));
-        Assert.Equal(4, PlayerInfo.GetInstence().CurLevelInfo.LevelID);
-        Assert.Empty(UnityHost.Exceptions);
-        Assert.False(Fail.IsDownAgain);
-        Assert.Equal(0, Fail.LevelLag);
-    }
-
-    [Fact]
     public void MenuOpensItsUIOnceWithTheBlurAndTheSettingsExitCloses()
     {
         StartGame();

@@ -25,16 +25,6 @@ public class InGameTest : GameTest
         UnityHost.Run(1f);
     }
 
-    // Enters a level with the earlier ones cleared (no new-player guide).
-    private void Play(int level)
-    {
-        PlayerPrefs.SetInt("LastClearedLevelID", level - 1);
-        StartGame();
-        Player.CurLevelInfo = Player.GetLevelInfo(level);
-        ScreenManager.Instance.ChangeScreen(ScreenManager.Instance, "GameScene", "LOADING");
-        UnityHost.Run(1f);
-    }
-
     [Fact]
     public void TimedLevelRunsFromTheHallToTheFailPanelAndBack()
     {
@@ -206,19 +196,13 @@ public class InGameTest : GameTest
     }
 
     [Fact]
-    public void EffectTimerFiresOnceAndReshuffleEffectFallsThenExpires()
+    public void EffectTimerFiresOnce()
     {
         Play(2);
         int fired = 0;
         TemTimeControl.instance.TimeControl(true, 0.5f, () => fired++);
         UnityHost.Run(2f);
         Assert.Equal(1, fired);
-        MainGameManager.instance.MatchManager.isCanFresh = true;
-        MainGameManager.instance.MatchManager.BigRandom();
-        UnityHost.Run(1f);
-        Assert.InRange(GameObject.Find("FreshEffect").transform.position.y, 50f, 150f);
-        UnityHost.Run(1.1f);
-        Assert.Null(GameObject.Find("FreshEffect"));
     }
 
     [Fact]

@@ -135,14 +135,20 @@ public class PopupTest : GameTest
     [Fact]
     public void ReshuffleNoticeShowsItsWordThenReshufflesAfterOneSecond()
     {
-        MainGameManager game = new GameObject("MainGameManager").AddComponent<MainGameManager>();
+        Play(2);
+        MatchManager match = MainGameManager.instance.MatchManager;
         GameObject notice = Load("Prefabs/Tips/FreshRandom");
         UnityHost.Run(0.9f);
         Assert.Equal(Word(2510), notice.GetComponentInChildren<UILabel>().text);
-        Assert.Equal(0, game.MatchManager.freshCount);
+        Assert.Equal(0, match.freshCount);
         UnityHost.Run(0.2f);
         Assert.True(notice == null);
-        Assert.Equal(1, game.MatchManager.freshCount);
-        Assert.False(game.MatchManager.isCanFresh);
+        Assert.Equal(1, match.freshCount);
+        Assert.False(match.isCanFresh);
+        UnityHost.Run(1f);
+        Assert.InRange(GameObject.Find("FreshEffect").transform.position.y, 50f, 150f);
+        UnityHost.Run(1.1f);
+        Assert.Null(GameObject.Find("FreshEffect"));
+        Assert.Empty(UnityHost.Exceptions);
     }
 }

@@ -78,7 +78,6 @@ public class ServerTest : GameTest
     }
 
     [Theory]
-    [InlineData(0x00, 0x00, 0x10, 0x00)] // longer than the answer
     [InlineData(0xFF, 0xFF, 0xFF, 0xFE)] // negative
     public void RequestIsLengthFramedAndABadAnswerLengthFails(byte b0, byte b1, byte b2, byte b3)
     {

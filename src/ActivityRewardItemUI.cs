@@ -45,6 +45,8 @@ public class ActivityRewardItemUI : MonoBehaviour {
 
     public void SetItemsInfo(List<RewardItemInfo> infoList)
     {
+        // 上次隐藏的格子先显示出来，再按这次的奖励填
+        foreach (Transform slot in GridRoot.transform) slot.gameObject.SetActive(true);
         List<Transform> childList = GridRoot.GetChildList();
 
         // The grid needs at least infoList.Count children, each with its texture at child 0 and

@@ -22,7 +22,8 @@ public class BottleStarValue : MonoBehaviour {
         {
             gameObject.GetComponentInChildren<UILabel>().text = score3.ToString();
         }
-        // The UILabel on this object is disabled after 2 s.
+        // The UILabel on this object shows again, and is disabled after 2 s.
+        gameObject.GetComponent<UILabel>().enabled = true;
         StartCoroutine(HideLabel(2));
         
     }

@@ -8,13 +8,13 @@ public class ControlPauseDialog : MonoBehaviour {
     private static ControlPauseDialog _controlPauseDialog;
 
     /// <summary>
-    /// The shared instance is created on first access and reused after that.
+    /// The scene's own pause dialog component, found on first access and reused while it lives.
     /// </summary>
     public static ControlPauseDialog controlPauseDialog {
         get {
 
             if (_controlPauseDialog == null) {
-                _controlPauseDialog = new ControlPauseDialog ();
+                _controlPauseDialog = FindObjectOfType<ControlPauseDialog> ();
             }
             return _controlPauseDialog;
         }

@@ -11,10 +11,14 @@ public class ControlScoreDialog : MonoBehaviour {
 
     private static ControlScoreDialog _controlScoreDialog;
 
+    /// <summary>
+    /// The open score dialog's component. Before the dialog exists, a plain instance that can only
+    /// open it (OpenScoreDialog uses no state of its own).
+    /// </summary>
     public static ControlScoreDialog controlScoreDialog {
         get {
             if (_controlScoreDialog == null) {
-                _controlScoreDialog = new ControlScoreDialog ();
+                _controlScoreDialog = FindObjectOfType<ControlScoreDialog> () ?? new ControlScoreDialog ();
             }
             return _controlScoreDialog;
         }

@@ -39,18 +39,18 @@ public class CountdownUtil : MonoBehaviour
         if (label == null || !StartTime) return;
         LastTime -= Time.deltaTime;
 
-        TimeSpan ts = TimeSpan.FromSeconds(LastTime);
+        // Below zero the text stays at zero.
+        TimeSpan ts = TimeSpan.FromSeconds(Math.Max(LastTime, 0));
 
         switch (type)
         {
-            // Takes "hh:mm:ss" from TimeSpan.ToString; a span of a day or more begins with "d.",
-            // so those characters get cut off, and negative spans start with "-".
-            case TimeType.type1: label.text = ts.ToString().Substring(0, 8); break;
+            // "hh:mm:ss", the hours counted in full, so a day and an hour is "25:00:00".
+            case TimeType.type1: label.text = string.Format("{0:00}:{1:00}:{2:00}", (int)ts.TotalHours, ts.Minutes, ts.Seconds); break;
             case TimeType.type2: label.text = TypeA_Time(ts); break;
         }
 
-        // EndTime fires once and is cleared; with no callback set, the countdown keeps running
-        // below zero.
+        // EndTime fires once and is cleared; with no callback set, the countdown keeps running and
+        // shows zero.
         if (ts.TotalSeconds <= 0 && EndTime != null)
         {
             EndTime();

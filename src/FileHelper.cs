@@ -76,9 +76,8 @@ public class FileHelper : NorberoEngine.Singleton<FileHelper>
         using (StreamReader reader = File.OpenText(filePath))
         {
             string line = string.Empty;
-            // Reading stops at the first empty line as well as at end of file, so lines after a
-            // blank line are dropped.
-            while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+            // Reads to the end of the file; empty lines are kept.
+            while ((line = reader.ReadLine()) != null)
             {
                 Content.Add(line);
             }

@@ -21,7 +21,7 @@ public class GameHallAgain : MonoBehaviour
 	{
 		if(!again)
 		{
-			again = new GameHallAgain();
+			again = FindObjectOfType<GameHallAgain>();
 		}
 		return again;
 	}

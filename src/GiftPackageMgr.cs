@@ -27,7 +27,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
             ModelShopItem tmpModel = DataManager.Instance.GetModel<ModelShopItem>(123, giftModel.ItemID[i]);
             ModelShopItemType tmpType = DataManager.Instance.GetModel<ModelShopItemType>(152, tmpModel.Pproperty);
             //返回值用键值对进行存储  一个礼包可能会产出对个商品
-            outDic.Add(giftModel.ItemID[i], tmpType.ItemTypeNum);
+            outDic.Add(giftModel.ItemID[i], tmpType.ItemTypeNum * giftNum);
         }
 
         if (callback != null)
@@ -46,7 +46,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
         // The roll takes the list's count, then looks the pack up by ID.
         List<ModelGreatGiftPackage> modelPagageList = DataManager.Instance.GetModels<ModelGreatGiftPackage>(155);
         //ID随机   包含最小值、不包含最大值
-        int randomId = Random.Range(1, modelPagageList.Count);
+        int randomId = Random.Range(1, modelPagageList.Count + 1);
         ModelGreatGiftPackage model = GetPackgeModel(randomId);
         return model;
     }

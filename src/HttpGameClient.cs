@@ -173,6 +173,11 @@ public class HttpGameClient : MonoBehaviour
                         Debug.Log("Response error! " + e.Message);
                         HandOnFailure(OnFailedCallback);
                     }
+                    finally
+                    {
+                        // Closing the response closes its stream and frees the connection.
+                        if (response != null) response.Close();
+                    }
 
                 }, myReq);
             }

@@ -227,6 +227,14 @@ public class PlayerInfo : Singleton<PlayerInfo>
     }
 
     /// <summary>
+    /// 背包：商品 ID → 个数
+    /// </summary>
+    public IDictionary<int, int> GetPlayerItems()
+    {
+        return Singleton<PlayerPropMgr>.Instance.LoadBag(PlayerPropMgr.EPropType.GAME);
+    }
+
+    /// <summary>
     /// 晶钻
     /// </summary>
     public int GetCurrency()

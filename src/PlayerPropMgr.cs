@@ -194,7 +194,7 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
     }
 
     // 背包存成 "id:个数;id:个数"
-    private Dictionary<int, int> LoadBag(EPropType type)
+    public Dictionary<int, int> LoadBag(EPropType type)
     {
         Dictionary<int, int> bag = new Dictionary<int, int>();
         string text = PlayerPrefs.GetString(BagKey + type, string.Empty);

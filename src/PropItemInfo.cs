@@ -108,7 +108,7 @@ public class PropItemInfo : MonoBehaviour {
 		#region
 		PlayerInfo playerInfo =PlayerInfo.GetInstence();
 		
-		IDictionary<int,int> dictionay= null;
+		IDictionary<int,int> dictionay= playerInfo.GetPlayerItems();
 		
 		int mPropNum=0;
 		

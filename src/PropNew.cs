@@ -96,11 +96,12 @@ public class PropNew : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs from OnEnable, so it starts again each time the popup is shown.
+    /// Runs from OnEnable, so it starts again each time the popup is shown. Until the close button
+    /// was clicked, the player has a seconds to choose before the level ends.
     /// </summary>
     IEnumerator CloseButton(float a)
     {
-        if(IsOnclick)
+        if(!IsOnclick)
         yield return new WaitForSeconds(a);
         StartCoroutine(MainGameManager.instance.GameFinishi(false));
         transform.localPosition = new Vector3(0, -1, -10);

@@ -78,7 +78,7 @@ public class RechargeCumulative : Activities
             if (response.activityInfo.nowNum >= rechargeCumulatives[i].CostRMB)
             {
                 aiInfo.fetchFlag = PlayerPrefs.GetInt("fetchFlag+" + aiInfo.showNum,2);
-                fetchFlag++;
+                if (aiInfo.fetchFlag == 2) fetchFlag++;
             }
             else
             {

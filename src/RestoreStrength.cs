@@ -31,7 +31,7 @@ public class RestoreStrength : MonoBehaviour
 		{
 			if(instance == null)
 			{
-				instance = new RestoreStrength();
+				instance = FindObjectOfType<RestoreStrength>();
 			}
 			return instance;	
 		}

@@ -96,6 +96,7 @@ public class SevenDays : Activities
                     break;
             }
         }
+        SDFetchCount = nuity;
 
         PanelRoot.GetComponent<UIGrid>().Reposition();
         PanelRoot.GetComponent<UIScrollView>().contentPivot = UIWidget.Pivot.Top;

@@ -53,7 +53,7 @@ public class TempPropsUse : MonoBehaviour
             distance = rateDistance;
         }
 
-        obj.transform.Translate(offset * distance);
+        obj.transform.Translate(offset * distance, Space.World);
 
         return flag;
     }
@@ -78,7 +78,7 @@ public class TempPropsUse : MonoBehaviour
         {
             distance = rateDistance;
         }
-        obj.transform.Translate(offset * distance);
+        obj.transform.Translate(offset * distance, Space.World);
         return flag;
     }
 }

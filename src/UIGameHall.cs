@@ -65,9 +65,9 @@ public class UIGameHall : MonoBehaviour {
             if(objsRoot)
             {
 
-                // GetChild throws when LevelLag is not below objsRoot's child count; the null
-                // check after it never catches that case.
-                Transform LevelPoint = objsRoot.GetChild(Fail.LevelLag);
+                // A LevelLag past the last level point takes the last one, whose label differs, so
+                // the scan below looks for the level; with no points there is nothing to reopen.
+                Transform LevelPoint = objsRoot.childCount > 0 ? objsRoot.GetChild(Mathf.Min(Fail.LevelLag, objsRoot.childCount - 1)) : null;
                 if (LevelPoint!=null)
                 {
                     string str = LevelPoint.GetComponent<LevelPointController>().lblLevel.text;

@@ -42,7 +42,9 @@ public class InGameTest : GameTest
         UnityHost.Run(8.6f);
         Assert.NotNull(Go("UI/PropNew(Clone)"));
         Assert.Equal(0, Effects("Tool1", "efc_12"));
-        UnityHost.Run(1.5f);
+        UnityHost.Run(10.5f); // the player has 10 s to choose
+        Assert.False(On("UI/FailPanel"));
+        UnityHost.Run(1f);
         Assert.True(On("UI/FailPanel"));
         Assert.Equal(1, Go("UI/FailPanel").transform.childCount);
         UnityHost.Run(3f);
@@ -169,6 +171,9 @@ public class InGameTest : GameTest
         Assert.False(Find<UISprite>("UI/Bottom/Tool1/Open").enabled);
         Assert.False(On("UI/Bottom/Tool2/NumBg"));
         Assert.True(Find<UISprite>("UI/Bottom/Tool2/Open").enabled);
+        UnityHost.Click("UI/Bottom/Tool1");
+        Assert.False(On("UI/BuyPropsWindow"));
+        Assert.Equal("3", Text("UI/Bottom/Tool1/NumBg/Num"));
         UnityHost.Click("UI/Bottom/Tool2");
         UnityHost.Run(0.5f);
         Assert.Equal("dj_icon_01", Find<UISprite>("UI/BuyPropsWindow/BuyProp/Icon").spriteName);
@@ -214,6 +219,23 @@ public class InGameTest : GameTest
         Assert.Equal(new[] { "1200", "2400", "3600" }, names.Select(Text));
         UnityHost.Run(2.1f);
         Assert.All(names, n => Assert.False(Find<UILabel>(n).enabled));
+        UnityHost.Click(names[1]);
+        Assert.True(Find<UILabel>(names[1]).enabled);
+    }
+
+    [Fact]
+    public void RotatedItemMovesStraightToItsWorldTarget()
+    {
+        Play(2);
+        GameObject item = new GameObject("Item");
+        item.transform.eulerAngles = new Vector3(0, 0, 90);
+        Vector3 target = new Vector3(30, 0, 0);
+        int steps = 0;
+        while (!TempPropsUse.instance.LineMoveTo(item, target, TempPropsUse.effectSpeed) && steps++ < 100) UnityHost.Frame();
+        Assert.True((item.transform.position - target).magnitude < 0.01f);
+        steps = 0;
+        while (!TempPropsUse.instance.LineMoveToSpecial(item, Vector3.zero, TempPropsUse.effectSpeed) && steps++ < 100) UnityHost.Frame();
+        Assert.True(item.transform.position.magnitude < 0.01f);
     }
 
     [Fact]

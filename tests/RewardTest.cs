@@ -44,13 +44,16 @@ public class RewardTest : GameTest
     [Fact]
     public void RandomPackGivesTheContentsOfOnePack()
     {
-        var packs = new[] { "1|14|6", "2|4|45" };
-        for (int seed = 0; seed < 8; seed++)
+        var packs = new[] { "1|14|6", "2|4|45", "16|7|12" };
+        var drawn = new HashSet<string>();
+        for (int seed = 0; seed < 16; seed++)
         {
             Random.seed = seed;
             var ids = string.Join("|", Rewards.GetRewardList(new Dictionary<int, int> { { 10, 1 } }).Select(i => i.ID));
             Assert.Contains(ids, packs);
+            drawn.Add(ids);
         }
+        Assert.Equal(packs.Length, drawn.Count); // the last pack can be drawn too
     }
 
     [Fact]

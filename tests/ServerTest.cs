@@ -37,9 +37,10 @@ public class ServerTest : GameTest
         NorberoHTTPMsgManager.ServerAddress = url;
         NorberoHTTPMsgManager client = Singleton<TcpMsgManager>.Instance.gameclient;
         UnityHost.Frame();
+        int before = calls.Count;
         client.SendMessage(client.CreateClientMessage("0017", client.UserID),
             () => calls.Add("ok " + Thread.CurrentThread.ManagedThreadId), () => calls.Add("fail"));
-        Pump(() => calls.Count > 0);
+        Pump(() => calls.Count > before);
     }
 
     [Fact]
@@ -86,20 +87,31 @@ public class ServerTest : GameTest
         http.Prefixes.Add("http://127.0.0.1:" + port + "/");
         http.Start();
         byte[] posted = null;
-        http.GetContextAsync().ContinueWith(t =>
+        HashSet<string> connections = new HashSet<string>();
+        System.Threading.Tasks.Task.Run(() =>
         {
-            MemoryStream body = new MemoryStream();
-            t.Result.Request.InputStream.CopyTo(body);
-            posted = body.ToArray();
-            byte[] answer = { b0, b1, b2, b3, 10, 0 };
-            t.Result.Response.ContentLength64 = answer.Length;
-            t.Result.Response.OutputStream.Write(answer, 0, answer.Length);
-            t.Result.Response.Close();
+            for (int i = 0; i < 2; i++)
+            {
+                HttpListenerContext c = http.GetContext();
+                connections.Add(c.Request.RemoteEndPoint.ToString());
+                MemoryStream body = new MemoryStream();
+                c.Request.InputStream.CopyTo(body);
+                posted = body.ToArray();
+                byte[] answer = { b0, b1, b2, b3, 10, 0 };
+                c.Response.ContentLength64 = answer.Length;
+                c.Response.OutputStream.Write(answer, 0, answer.Length);
+                c.Response.Close();
+            }
         });
-        try { Send("http://127.0.0.1:" + port + "/"); }
+        try
+        {
+            Send("http://127.0.0.1:" + port + "/");
+            Send("http://127.0.0.1:" + port + "/");
+        }
         finally { http.Close(); }
 
-        Assert.Equal(new[] { "fail" }, calls);
+        Assert.Equal(new[] { "fail", "fail" }, calls);
+        Assert.Single(connections); // the first answer was closed, so its connection served the second
         Assert.Equal(posted.Length - 4, (posted[0] << 24) | (posted[1] << 16) | (posted[2] << 8) | posted[3]);
         Assert.Equal("0017", ProtoBuf.Serializer.Deserialize<DXGameProtocol>(new MemoryStream(posted, 4, posted.Length - 4)).request.cmdid);
     }

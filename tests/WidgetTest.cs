@@ -16,6 +16,12 @@ public class WidgetTest : GameTest
         countdown.StartCountdown(90061, CountdownUtil.TimeType.type2);
         UnityHost.Frame();
         Assert.Equal("1天1小时1分00秒", label.text);
+        countdown.StartCountdown(90061, CountdownUtil.TimeType.type1);
+        UnityHost.Frame();
+        Assert.Equal("25:01:00", label.text);
+        countdown.StartCountdown(0, CountdownUtil.TimeType.type1);
+        UnityHost.Run(1.5f);
+        Assert.Equal("00:00:00", label.text);
 
         int ends = 0;
         countdown.EndTime = () => ends++;

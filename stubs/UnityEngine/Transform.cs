@@ -146,7 +146,10 @@ namespace UnityEngine
         // In the object's own axes, as Unity's default Space.Self.
         public void Translate(Vector3 translation) { position += rotation * translation; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+        public void Translate(Vector3 translation, Space relativeTo) { if (relativeTo == Space.World) position += translation; else Translate(translation); }
 
         public void Rotate(Vector3 eulerAngles) { localRotation = m_LocalRotation * Quaternion.Euler(eulerAngles); }
     }
+
+    public enum Space { World, Self }
 }

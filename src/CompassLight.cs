@@ -42,7 +42,7 @@ public class CompassLight : MonoBehaviour {
         float x = R * Mathf.Cos(angle * Mathf.Deg2Rad); //转弧度制
         float y = R * Mathf.Sin(angle * Mathf.Deg2Rad);
 
-        GameObject obj = Instantiate(LightObj)as GameObject;
+        GameObject obj = Instantiate(LightObj);
         obj.transform.parent = this.transform;
         obj.transform.localPosition = new Vector3(x, y, 0);
         return obj.GetComponent<UISprite>();

@@ -174,7 +174,7 @@ public class ControlScoreDialog : MonoBehaviour {
 		if (starEvaluation > 0) {
 
 			
-			GameObject starEffectOne = (GameObject)(GameObject.Instantiate(starEff));
+			GameObject starEffectOne = GameObject.Instantiate(starEff);
 			starEffectOne.AddComponent<RenderQueue>();
 			// World positions of the three star slots are x -124.5, 11.5 and 147.6.
 			starEffectOne.transform.position = new Vector3(-124.5f, 320.7f, -700);
@@ -198,7 +198,7 @@ public class ControlScoreDialog : MonoBehaviour {
 
 		yield return new WaitForSeconds (time);
 
-        GameObject starEffectClone = (GameObject)(GameObject.Instantiate(starEff));
+        GameObject starEffectClone = GameObject.Instantiate(starEff);
 		starEffectClone.AddComponent<RenderQueue>();
 		starEffectClone.transform.position = new Vector3(11.5f, 320.5f, -700);
 
@@ -210,7 +210,7 @@ public class ControlScoreDialog : MonoBehaviour {
 	IEnumerator StarShowThree(float time){
 		
 		yield return new WaitForSeconds (time);
-        GameObject starEffectClone = (GameObject)(GameObject.Instantiate(starEff));
+        GameObject starEffectClone = GameObject.Instantiate(starEff);
 		starEffectClone.AddComponent<RenderQueue>();
 		starEffectClone.transform.position = new Vector3(147.6f, 320.5f, -700);
 

@@ -17,7 +17,7 @@ public class CreateObj : Singleton<CreateObj>
             Debug.LogError("CreateObj: no prefab " + resourcesPath);
             return null;
         }
-        GameObject obj = Object.Instantiate(prefab) as GameObject;
+        GameObject obj = Object.Instantiate(prefab);
         Transform t = obj.transform;
         t.parent = parent;
         t.localPosition = prefab.transform.localPosition;

@@ -33,7 +33,7 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     }
     private Object SetEffectObj(string sp)//load
     {
-        Object o = Resources.Load(sp)as Object;
+        Object o = Resources.Load(sp);
         // A failed load stores null, and the null lookup makes the next request load it again.
         if (!m_dEffectObj.ContainsKey(sp))
         {
@@ -49,7 +49,7 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     public GameObject GetEffectObj(int resid)
     {
         GameObject obj = null;
-        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid) as ModelEffect;
+        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
         string temp = "res/";
         string objname = model.ObjName;
         // For example, "res/Effect/Star" becomes "Effect/Star". A name shorter than "res/" makes
@@ -73,7 +73,7 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     public GameObject GetEffectObject(int resid)
     {
         GameObject obj = null;
-        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid) as ModelEffect;
+        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
         string temp = "res/";
         string objname = model.ObjName;
         string s = objname.Substring(temp.Length, objname.Length - temp.Length);//根据偏移地址拆分路径
@@ -90,7 +90,7 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     
     public GameObject GetEffectById(int resid, Transform tf)
     {
-        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid) as ModelEffect;
+        ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
         // This path loads through the current screen's resources and bypasses the cache.
         ResourceObject source = ScreenManager.Instance.CurrScreen.GetResourceOfAssetPath(model.ObjName);
         GameObject obj=Object.Instantiate(source.ResObject) as GameObject;

@@ -41,8 +41,8 @@ public class LevelLockManger : MonoBehaviour
 
         private float LevelStarProportion()
         {
-            float tmpCurrent = (float)currentLevelStarNum;
-            float tmpLimit = (float)levelLockLimitNum;
+            float tmpCurrent = currentLevelStarNum;
+            float tmpLimit = levelLockLimitNum;
             // For example, 5 stars against a limit of 20 gives 0.25. Results are clamped to 0..1,
             // so 25 of 20 fills the slider.
             float tmpProportion = tmpCurrent / tmpLimit;

@@ -71,7 +71,7 @@ public class PropItemInfo : MonoBehaviour {
 		{
 		  if(!Application.loadedLevelName.Equals("GameScene"))
 		  {
-			(GetComponent<UISprite>() as UISprite).color = Color.white;
+			GetComponent<UISprite>().color = Color.white;
 		    }
 
 		}

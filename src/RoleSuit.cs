@@ -19,7 +19,7 @@ public class RoleSuit
     {
         string path = resObj.StartsWith("res/") ? resObj.Substring(4) : resObj;
         GameObject res = Resources.Load(path) as GameObject;
-        GameObject obj = Object.Instantiate(res) as GameObject;
+        GameObject obj = Object.Instantiate(res);
         // 角色上的时装贴图
         UITexture suitTex = obj.GetComponentInChildren<UITexture>();
         if (suitTex != null)

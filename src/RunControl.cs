@@ -172,7 +172,7 @@ public class RunControl : MonoBehaviour
 				}, delegate()
 				{
 					GameObject NotEnoughGoldDialog = (Resources.Load("Prefabs/MenuBtns/NotEnoughGoldDialog") as GameObject);
-					NotEnoughGoldDialog = Instantiate(NotEnoughGoldDialog) as GameObject;
+					NotEnoughGoldDialog = Instantiate(NotEnoughGoldDialog);
 					NotEnoughGoldDialog.transform.parent = Camera.main.transform;
 					NotEnoughGoldDialog.transform.localPosition = new Vector3(0, -100, 25);
 				});

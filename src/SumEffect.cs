@@ -60,7 +60,7 @@ public class SumEffect : MonoBehaviour {
 	IEnumerator DistroyEffect()
 	{
 		yield return new WaitForSeconds(lifeTime);
-		GameObject Effect = Instantiate(blastEffect) as GameObject;
+		GameObject Effect = Instantiate(blastEffect);
 		Effect.transform.position = go.transform.position;
 		DestroyObject(go);
 

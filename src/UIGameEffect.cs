@@ -31,7 +31,7 @@ public class UIGameEffect : MonoBehaviour {
         if (effectTarget != null)
         {
         
-            GameObject Effect = Instantiate(effectTarget) as GameObject;
+            GameObject Effect = Instantiate(effectTarget);
             Effect.transform.parent = transform;
        
             if (limit != null && score_Start != null)

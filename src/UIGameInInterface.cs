@@ -99,15 +99,15 @@ public class UIGameInInterface : BaseUIInterface
         // Star marks sit on a 300-unit bar at their fraction of Scores3. For example, Scores1 1000
         // with Scores3 4000 puts the first mark at x 75. The third mark is always at 300. Scores3
         // must not be zero.
-        progressValue = (float)model.Scores1 / (float)model.Scores3;
+        progressValue = (float)model.Scores1 / model.Scores3;
         starsTransform.localPosition = new Vector3(progressValue * 300, 38, 0);
 
         starsTransform = UIScore_Start.transform.GetChild(1);
-        progressValue = (float)model.Scores2 / (float)model.Scores3;
+        progressValue = (float)model.Scores2 / model.Scores3;
         starsTransform.localPosition = new Vector3(progressValue * 300, 38, 0);
 
         starsTransform = UIScore_Start.transform.GetChild(2);
-        progressValue = (float)model.Scores3 / (float)model.Scores3;
+        progressValue = (float)model.Scores3 / model.Scores3;
         starsTransform.localPosition = new Vector3(progressValue * 300, 38, 0);
     }
     public void RefreshAwardScore(float _awardTotalScore)

@@ -6,7 +6,7 @@ public static class NGUITools
     // An instance of prefab as a child of parent (a root when parent is null), at the parent's origin.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = Object.Instantiate(prefab) as GameObject;
+        GameObject go = Object.Instantiate(prefab);
         if (go != null && parent != null)
         {
             Transform t = go.transform;

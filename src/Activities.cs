@@ -44,13 +44,11 @@ public class Activities : MonoBehaviour
             GameItem gameItem = reward.rewardList[k];
             items.Add(gameItem.itemId, gameItem.itemCount);
         }
-        List<RewardItemInfo> itemList = Singleton<RewardMarger>.Instance.GetRewardList(items);
-        return itemList;
+        return Singleton<RewardMarger>.Instance.GetRewardList(items);
     }
 
     public ModelShopItem GetShopItem(int id)
     {
-        ModelShopItem shopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)Tables.TABLE_SHOPITEM, id);
-        return shopItem;
+        return Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)Tables.TABLE_SHOPITEM, id);
     }
 }

@@ -47,8 +47,7 @@ public class ActivitiesManager : Singleton<ActivitiesManager>
         GameObject obj = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Widgets/Item_Activities"), Vector3.zero, Quaternion.identity) as GameObject;
         obj.transform.parent = parent.transform;
         obj.transform.localPosition = Vector3.zero;
-        ActivityRewardItemUI item = obj.GetComponent<ActivityRewardItemUI>();
-        return item;
+        return obj.GetComponent<ActivityRewardItemUI>();
     }
 
     public ActivityRewardItemUI CreateRewardItem(Transform parent)

@@ -10,8 +10,7 @@ public class DestroyFreshRandomCtrl : MonoBehaviour {
         instance = this;
         // The notice lives one second; OnDestroy then permits and runs the reshuffle.
         Destroy(gameObject, 1f);
-        string tempStr = Singleton<WordTool>.Instance.GetWord(2510);
-        gameObject.GetComponentInChildren<UILabel>().text = tempStr;
+        gameObject.GetComponentInChildren<UILabel>().text = Singleton<WordTool>.Instance.GetWord(2510);
 	}
 
     void OnDestroy()

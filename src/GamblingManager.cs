@@ -117,8 +117,7 @@ public class GamblingManager : Singleton<GamblingManager>
 		}
 		else
 		{
-			ResourceObject o = new ResourceObject();
-			LoadSeleSuit2(o);
+			LoadSeleSuit2(new ResourceObject());
 		}
 	}
 	/// <summary>

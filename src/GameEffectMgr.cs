@@ -48,7 +48,6 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     }
     public GameObject GetEffectObj(int resid)
     {
-        GameObject obj = null;
         ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
         string temp = "res/";
         string objname = model.ObjName;
@@ -61,18 +60,15 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
              o=SetEffectObj(s);
         }
         // Each call returns a new instance of the cached asset.
-        obj = Object.Instantiate(o) as GameObject;
-        return obj;
+        return Object.Instantiate(o) as GameObject;
     }
     public GameObject GetEffectObj(int resid, Vector3 pos)
     {
         Object obj = GetEffectObject(resid);
-        GameObject gameobj = Object.Instantiate(obj, pos, Quaternion.identity) as GameObject;
-        return gameobj;
+        return Object.Instantiate(obj, pos, Quaternion.identity) as GameObject;
     }
     public GameObject GetEffectObject(int resid)
     {
-        GameObject obj = null;
         ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
         string temp = "res/";
         string objname = model.ObjName;
@@ -84,8 +80,7 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
         }
         // Returns the cached asset itself, not an instance; the overload that takes a position
         // instantiates it.
-        obj = o as GameObject;
-        return obj;
+        return o as GameObject;
     }
     
     public GameObject GetEffectById(int resid, Transform tf)

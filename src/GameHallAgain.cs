@@ -54,10 +54,7 @@ public class GameHallAgain : MonoBehaviour
 		}
 		
 		
-		int NowMinute=int.Parse(System.DateTime.Now.Second.ToString());
-		
 		TimeSpan ts;
-		ts=new TimeSpan();
 		System.DateTime powerTime=System.DateTime.Parse(PlayerPrefs.GetString("PowerTime"));
 		ts=System.DateTime.Now-powerTime;
 		int nextTime=(int)ts.TotalMinutes;

@@ -7,8 +7,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
 {
     public ModelGreatGiftPackage GetPackgeModel(int id)
     {
-        ModelGreatGiftPackage tmp = DataManager.Instance.GetModel<ModelGreatGiftPackage>(155, id);
-        return tmp;
+        return DataManager.Instance.GetModel<ModelGreatGiftPackage>(155, id);
     }
 
     /// <summary>
@@ -47,8 +46,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
         List<ModelGreatGiftPackage> modelPagageList = DataManager.Instance.GetModels<ModelGreatGiftPackage>(155);
         //ID随机   包含最小值、不包含最大值
         int randomId = Random.Range(1, modelPagageList.Count + 1);
-        ModelGreatGiftPackage model = GetPackgeModel(randomId);
-        return model;
+        return GetPackgeModel(randomId);
     }
 
     /// <summary>
@@ -58,8 +56,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
     /// <returns></returns>
     public ModelGreatGiftPackage GetGift(int id)
     {
-        ModelGreatGiftPackage model = DataManager.Instance.GetModel<ModelGreatGiftPackage>(155, id);
-        return model;
+        return DataManager.Instance.GetModel<ModelGreatGiftPackage>(155, id);
     }
 
     /// <summary>
@@ -107,7 +104,6 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
         foreach (var kv in gift)
         { 
             ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, kv.Key);
-            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
             RewardItemInfo item = new RewardItemInfo();
             item.ID = kv.Key;
             item.num = kv.Value;

@@ -17,7 +17,6 @@ public class LockButton : MonoBehaviour {
         }
         if(gameObject.name == "BuyBtn")
         {
-            GameObject parent = gameObject.transform.parent.gameObject;
             if(LevelLockManger.instance != null)
             {
                 // The flag is set before OpenLock, which blocks the close button from this point

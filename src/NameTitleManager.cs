@@ -16,8 +16,7 @@ public class NameTitleManager : MonoBehaviour
         }
         else
         {
-            string a = PlayerPrefs.GetString("nameTitle");
-            SetTex(a);
+            SetTex(PlayerPrefs.GetString("nameTitle"));
         }
     }
 

@@ -33,7 +33,6 @@ public class PrizeIcoManage : MonoBehaviour {
 		else if(ServerBaseMessageExpiry.exchangerResult == 1)
 		{
 			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,ServerBaseMessageExpiry.Expiryl[Num]);
-			ModelShopItemType mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,ServerBaseMessageExpiry.Expiryl[Num]);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+" x "+ServerBaseMessageExpiry.ExpiryCount[Num];
 		}
@@ -45,7 +44,6 @@ public class PrizeIcoManage : MonoBehaviour {
 				return;
 			}
 				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,ServerBaseMessageExpiry.Expiryl[Num-1]);
-				ModelShopItemType mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,ServerBaseMessageExpiry.Expiryl[Num-1]);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+" x "+ServerBaseMessageExpiry.ExpiryCount[Num-1];
 	}
@@ -61,8 +59,6 @@ public class PrizeIcoManage : MonoBehaviour {
 				if(ServerBaseMessageExpiry.HaveDress == true)
 				{
 				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,47);
-				
-				mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,47);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+ " x "+mShop.ItemTypeNum;
 				}

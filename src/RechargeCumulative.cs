@@ -36,8 +36,7 @@ public class RechargeCumulative : Activities
     private long GetNativeTime()
     {
         DateTime dt = new DateTime(2015, 3, 20);
-        long times = (long)dt.Subtract(DateTime.Now).TotalMilliseconds;
-        return times;
+        return (long)dt.Subtract(DateTime.Now).TotalMilliseconds;
     }
 
     private static int m_iRCFetchCount;

@@ -159,7 +159,6 @@ public class RestoreStrength : MonoBehaviour
 		// sees the lack-gold dialog.
 		if(t_propCount <= 0)
 		{
-			PlayerInfo mInfo = PlayerInfo.GetInstence();
 			int mGold = NorberoEngine.Singleton<PlayerPropMgr>.Instance.Gold;
 			NorberoEngine.Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
 			if(mGold < littlePrice)
@@ -213,7 +212,6 @@ public class RestoreStrength : MonoBehaviour
 			this.playerMgr.UseProp(PlayerPropMgr.EItemType.PHYSICAL,
 		  	                  	 1,
 			                  	 PlayerPropMgr.EPropType.GAME);
-			propCount -= 1;
 		}
 	}
 	
@@ -227,7 +225,6 @@ public class RestoreStrength : MonoBehaviour
 													PlayerPropMgr.EPropType.GAME,
 													5) <= 0)
 		{
-			PlayerInfo mInfo = PlayerInfo.GetInstence();
 			NorberoEngine.Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
 			int mGold = NorberoEngine.Singleton<PlayerPropMgr>.Instance.Gold;
 			if(mGold < middlePrice)
@@ -275,7 +272,6 @@ public class RestoreStrength : MonoBehaviour
 			playerMgr.UseProp(PlayerPropMgr.EItemType.PHYSICAL,
 		  	                  	 5,
 			                  	 PlayerPropMgr.EPropType.GAME);
-			propCount -= 1;
 		}
 	}
 	
@@ -289,7 +285,6 @@ public class RestoreStrength : MonoBehaviour
 													PlayerPropMgr.EPropType.GAME,
 													30) <= 0)
 		{
-			PlayerInfo mInfo = PlayerInfo.GetInstence();
 			int mGold = NorberoEngine.Singleton<PlayerPropMgr>.Instance.Gold;
 			NorberoEngine.Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
 			if(mGold < bigPrice)
@@ -336,7 +331,6 @@ public class RestoreStrength : MonoBehaviour
 			playerMgr.UseProp(PlayerPropMgr.EItemType.PHYSICAL,
 		  	                  	 30,
 			                  	 PlayerPropMgr.EPropType.GAME);
-			propCount -= 1;
 		}		
 	}
 	
@@ -565,9 +559,6 @@ public class RestoreStrength : MonoBehaviour
 	
 	private void SelectEffect()
 	{
-		PlayerInfo mInfo = PlayerInfo.GetInstence();
-		int power = mInfo.GetPower();
-
 		NorberoEngine.Singleton<UIEffectManger>.Instance.ClearEffect();
 	}
 	

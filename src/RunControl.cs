@@ -92,7 +92,6 @@ public class RunControl : MonoBehaviour
 	{
 		// GambingID is the server-chosen, 1-based slice the wheel must stop on.
 		GambingID = info.lotteryResult;
-		int times = info.lotteryTime;
 		Costtype = info.type;//货币类型
 		Cost = info.money; //价格
 
@@ -114,8 +113,7 @@ public class RunControl : MonoBehaviour
 				GamblingUI.Instance.Sprite_CostIcon.spriteName = "gkzb_ditu_14";
 				// Silver of 10000 or more is shown in 万 using integer division, so 25000 shows
 				// "2万".
-				string text = info.money>=10000? (info.money / 10000)+"万":info.money.ToString();
-				GamblingUI.Instance.Label_Cost.text = text;
+				GamblingUI.Instance.Label_Cost.text = info.money>=10000? (info.money / 10000)+"万":info.money.ToString();
 				break;
 			case 1:
 				GamblingUI.Instance.Sprite_CostIcon.gameObject.SetActive(false);

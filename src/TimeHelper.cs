@@ -16,8 +16,7 @@ public class TimeHelper:Singleton<TimeHelper>
 		{
 			// When nothing is stored yet, the current time is used, so the first timespan is about
 			// zero.
-			String a = PlayerPrefs.GetString(Tmp, DateTime.Now.ToString());
-			m_sLastTime=DateTime.Parse(a);
+			m_sLastTime=DateTime.Parse(PlayerPrefs.GetString(Tmp, DateTime.Now.ToString()));
 			return m_sLastTime;
 		}
 		set

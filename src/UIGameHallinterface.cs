@@ -196,7 +196,6 @@ public partial class UIGameHallInterface : BaseUIInterface
         // Refreshing the value resets FULL, which stops this countdown once stamina is full.
         if (ts.TotalSeconds <= 0)
         {
-            PlayerInfo player = PlayerInfo.GetInstence();
             Debug.Log("zzzzzzzzzzzzzzzzzz");
             
             // Time must be refreshed before value. When stamina is full, the value refresh

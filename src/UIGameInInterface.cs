@@ -52,9 +52,6 @@ public class UIGameInInterface : BaseUIInterface
 	/// </summary>
 	public void SetLevelTarget()
 	{
-		PlayerPlayLevelInfo levelInfo = PlayerInfo.GetInstence ().CurLevelInfo;
-		LevelDetail modelDetail = MainPaperController.instance.GetCurLevelDetial ();
-
         //判断目标类型
         UITarget_Score.gameObject.SetActive(true);
 	}

@@ -13,9 +13,6 @@ public class UIGameInTarget : MonoBehaviour
 
     public void Init()
     {
-        PlayerPlayLevelInfo levelInfo = PlayerInfo.GetInstence().CurLevelInfo;
-        LevelDetail modelDetail = MainPaperController.instance.GetCurLevelDetial();
-
         // i is always 1 here, so the -43 offset is used.
         int i = 0;
         ++i;

@@ -31,8 +31,6 @@ public class UnityPush : MonoBehaviour
 		
 		TimeSpan ts;
 		
-		ts =new TimeSpan();
-		
 		System.DateTime powerTime=System.DateTime.Parse(PlayerPrefs.GetString("PowerTime"));
 		
 		ts=System.DateTime.Now-powerTime;

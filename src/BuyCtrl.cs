@@ -45,7 +45,7 @@ public class BuyCtrl : MonoBehaviour
     /// </summary>
     public bool Buy(int id)
     {
-        ModelBuyId model = Singleton<DataManager>.Instance.GetModel<ModelBuyId>(158, id);
+        ModelBuyId model = Singleton<DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, id);
         if (model == null)
         {
             Debug.LogError("BuyCtrl: no buy id " + id);
@@ -76,7 +76,7 @@ public class BuyCtrl : MonoBehaviour
 
         if (result == PAY_SUCCESS)
         {
-            ModelBuyId model = Singleton<DataManager>.Instance.GetModel<ModelBuyId>(158, id);
+            ModelBuyId model = Singleton<DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, id);
             TotalCostRMB += model.Price;
             if (OnBuySuccess != null)
                 OnBuySuccess(id, code);

@@ -59,12 +59,12 @@ public class BuyGamePropRMB : MonoBehaviour {
 
         IsBuy = false;
 
-        ModelShopItem shopItem = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelShopItem>(123, itemID);
+        ModelShopItem shopItem = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, itemID);
 
 
         if (shopItem.PropType == 1)
         {
-            ModelBuyId buyId = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, itemID);
+            ModelBuyId buyId = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, itemID);
 
             if (buyId.ID != id || buyId.CodeId != code)
                 return;
@@ -87,7 +87,7 @@ public class BuyGamePropRMB : MonoBehaviour {
 
         IsBuy = false;
 
-        ModelBuyId buyId = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, itemID);
+        ModelBuyId buyId = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, itemID);
 
         if (buyId.ID != id || buyId.CodeId != code)
             return;

@@ -34,7 +34,7 @@ public class BuyProp : MonoBehaviour
             return;
         }
         int id = m_Prop.mProp.ID;
-        ModelShopItem item = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, id);
+        ModelShopItem item = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, id);
         if (item.PropType == 1)
         {
             BuyGamePropRMB.instance.PayManager(id);

@@ -23,8 +23,8 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
         //读取礼包里面的物品
         for (int i = 0; i < giftModel.ItemID.Length; ++i)
         {
-            ModelShopItem tmpModel = DataManager.Instance.GetModel<ModelShopItem>(123, giftModel.ItemID[i]);
-            ModelShopItemType tmpType = DataManager.Instance.GetModel<ModelShopItemType>(152, tmpModel.Pproperty);
+            ModelShopItem tmpModel = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, giftModel.ItemID[i]);
+            ModelShopItemType tmpType = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, tmpModel.Pproperty);
             //返回值用键值对进行存储  一个礼包可能会产出对个商品
             outDic.Add(giftModel.ItemID[i], tmpType.ItemTypeNum * giftNum);
         }
@@ -103,7 +103,7 @@ public class GiftPackageMgr : Singleton<GiftPackageMgr>
         //剩余的加到mergedItems中
         foreach (var kv in gift)
         { 
-            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, kv.Key);
+            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, kv.Key);
             RewardItemInfo item = new RewardItemInfo();
             item.ID = kv.Key;
             item.num = kv.Value;

@@ -118,7 +118,7 @@ public class LevelLockManger : MonoBehaviour
         public void OpenLockSuccess(int id, string code)
         {
             isLockBool = false;
-            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, 103);
+            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, 103);
             // The handlers hear every purchase result, so results for other products are ignored.
             if (model.ID != id || model.CodeId != code)
                 return;            
@@ -133,7 +133,7 @@ public class LevelLockManger : MonoBehaviour
         public void OpenLockFail(int id, string code)
         {
             isLockBool = false;
-            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>(158, 103);
+            ModelBuyId model = NorberoEngine.Singleton<NorberoEngine.DataManager>.Instance.GetModel<ModelBuyId>((int)Tables.TABLE_BUYID, 103);
             // Like OpenLockSuccess, only the result of the unlock purchase (103) closes the panel.
             if (model.ID != id || model.CodeId != code)
                 return;

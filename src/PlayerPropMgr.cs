@@ -184,13 +184,13 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
 
     private ModelShopItemType GetItemType(int shopItemId)
     {
-        ModelShopItem item = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, shopItemId);
+        ModelShopItem item = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, shopItemId);
         if (item == null)
         {
             Debug.LogError("PlayerPropMgr: no shop item " + shopItemId);
             return null;
         }
-        return Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152, item.Pproperty);
+        return Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, item.Pproperty);
     }
 
     // 背包存成 "id:个数;id:个数"

@@ -32,7 +32,7 @@ public class PrizeIcoManage : MonoBehaviour {
 		}
 		else if(ServerBaseMessageExpiry.exchangerResult == 1)
 		{
-			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,ServerBaseMessageExpiry.Expiryl[Num]);
+			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,ServerBaseMessageExpiry.Expiryl[Num]);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+" x "+ServerBaseMessageExpiry.ExpiryCount[Num];
 		}
@@ -43,7 +43,7 @@ public class PrizeIcoManage : MonoBehaviour {
 				IsHaveDress();
 				return;
 			}
-				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,ServerBaseMessageExpiry.Expiryl[Num-1]);
+				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,ServerBaseMessageExpiry.Expiryl[Num-1]);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+" x "+ServerBaseMessageExpiry.ExpiryCount[Num-1];
 	}
@@ -52,13 +52,13 @@ public class PrizeIcoManage : MonoBehaviour {
 	public void IsHaveDress()
 	{
 				
-				ModelShopItem mItem2 = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,ServerBaseMessageExpiry.DressId);
-				ModelShopItemType mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,47);
+				ModelShopItem mItem2 = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,ServerBaseMessageExpiry.DressId);
+				ModelShopItemType mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE,47);
 				// An owned dress is shown as item 47 with the table's amount. Otherwise the dress
 				// texture is shown with a count of 1.
 				if(ServerBaseMessageExpiry.HaveDress == true)
 				{
-				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,47);
+				ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,47);
 				PropIc.spriteName = mItem.Icon;
 				label.text = mItem.Name+ " x "+mShop.ItemTypeNum;
 				}

@@ -116,7 +116,7 @@ public class RestoreStrength : MonoBehaviour
 		}
 		// With at least 5 energy and PowerSign set to 1, this overrides the text set above so the
 		// button reads as start or continue, even when energy is not full.
-		if(PlayerMessage.GetPower() >= 5 && LevelDialogManager.PowerSign == 1)
+		if(PlayerMessage.GetPower() >= LevelDialogManager.LevelPower && LevelDialogManager.PowerSign == 1)
 		{
 			BuyStrength.text = "开始游戏";
 			StrengthValue.text = PowerValue();
@@ -360,7 +360,7 @@ public class RestoreStrength : MonoBehaviour
 		{
 			Gold[0].gameObject.SetActive(true);
 			Gold[0].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
-			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,14);	
+			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,14);	
 			this.PropLabel[0].text = "购买-"+mItem.Cost;
 			PropLabel[3].text =this.playerMgr.GetPropTypeCount(
 													PlayerPropMgr.EItemType.PHYSICAL,
@@ -382,7 +382,7 @@ public class RestoreStrength : MonoBehaviour
 		{
 			Gold[1].gameObject.SetActive(true);
 			Gold[1].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
-			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,4);	
+			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,4);	
 			this.PropLabel[1].text = "购买-"+mItem.Cost;
 			PropLabel[4].text =this.playerMgr.GetPropTypeCount(
 													PlayerPropMgr.EItemType.PHYSICAL,
@@ -404,7 +404,7 @@ public class RestoreStrength : MonoBehaviour
 		{
 			Gold[2].gameObject.SetActive(true);
 			Gold[2].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
-			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,5);	
+			ModelShopItem mItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,5);	
 			this.PropLabel[2].text = "购买-"+mItem.Cost;
 			PropLabel[5].text =this.playerMgr.GetPropTypeCount(
 													PlayerPropMgr.EItemType.PHYSICAL,
@@ -426,11 +426,11 @@ public class RestoreStrength : MonoBehaviour
 	{
 		// When enough energy is already there, this button starts play instead of buying, then
 		// clears PowerSign and closes the panel.
-		if((PlayerMessage.GetPower() >= 5 && LevelDialogManager.PowerSign == 1) || PlayerMessage.GetPower() >= Power.MaxPower)
+		if((PlayerMessage.GetPower() >= LevelDialogManager.LevelPower && LevelDialogManager.PowerSign == 1) || PlayerMessage.GetPower() >= Power.MaxPower)
 		{
 			NorberoEngine.Singleton<PlaySoundManager>.Instance.PlayTipSound();
 			FuzzyScript.instance.PowerReady();
-			if(PlayerMessage.GetPower() >= 5 && LevelDialogManager.PowerSign == 1)
+			if(PlayerMessage.GetPower() >= LevelDialogManager.LevelPower && LevelDialogManager.PowerSign == 1)
 				LevelDialogManager.PowerSign = 0;
 		Close_Btn_Strenth();
 			return;
@@ -466,7 +466,7 @@ public class RestoreStrength : MonoBehaviour
 	public string PowerValue()
 	{
 		ModelSystem mSystem = 
-			NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelSystem>(2,1);
+			NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelSystem>(ModelType.SYS,1);
             int MaxValue = mSystem.MAXPhysical;
 		     int OldValueSrength = PlayerInfo.GetInstence().GetPower();
 		    // Negative stored energy is shown as 0. The maximum comes from the system table, not
@@ -486,13 +486,13 @@ public class RestoreStrength : MonoBehaviour
 	private void InitBottlePrice()
 	{
 		GameHallSceneCtrl.IsFuzz(Fuzz1,Fuzz2);
-		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,14);
+		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,14);
 		this.littlePrice = mBottle.Cost;
 		
-		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,4);
+		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,4);
 		this.middlePrice = mBottle.Cost;
 		
-		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,5);
+		mBottle = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,5);
 		this.bigPrice = mBottle.Cost;
 		
 	}

@@ -21,8 +21,8 @@ public class RewardMarger : Singleton<RewardMarger> {
         // Keys are shop item IDs and values are how many of each were drawn.
         foreach (var item in rewardDic)
         {
-            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, item.Key);
-            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, item.Key);
+            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
 
             //是礼包道具
             if (itemTypeModel.ItemType == 10)
@@ -45,12 +45,12 @@ public class RewardMarger : Singleton<RewardMarger> {
                 //处理礼包里的具体物品
                 foreach (var kv in packgeDic)
                 {
-                    model = DataManager.Instance.GetModel<ModelShopItem>(123, kv.Key);
-                    itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+                    model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, kv.Key);
+                    itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
 
                     RewardItemInfo info = null;
                     //如果是角色
-                    if (itemTypeModel.ItemType == 9)
+                    if (itemTypeModel.ItemType == (int)PropertyType.HEROCARD)
                     {
                         info = GetRoleSuit(kv.Key);
                         rewardInfoList.Add(info);
@@ -80,7 +80,7 @@ public class RewardMarger : Singleton<RewardMarger> {
                 }
             }
             //直接是角色的皮肤，显示出该道具所属的那个角色
-            else if (itemTypeModel.ItemType == 9)
+            else if (itemTypeModel.ItemType == (int)PropertyType.HEROCARD)
             {
                 RewardItemInfo info = GetRoleSuit(item.Key);
                 rewardInfoList.Add(info);
@@ -118,9 +118,9 @@ public class RewardMarger : Singleton<RewardMarger> {
         {
             //取数据库表中的道具
             int id = item.ID;
-            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, id); 
+            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, id); 
             //寻找详细属性
-            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
 
             //判断类型 是不是礼包道具  这是个分叉口
             if (itemTypeModel.ItemType == 10)
@@ -140,11 +140,11 @@ public class RewardMarger : Singleton<RewardMarger> {
                 //处理随机出来的道具
                 foreach (var kv in ids)
                 {
-                    model = DataManager.Instance.GetModel<ModelShopItem>(123, kv.Key);
-                    itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+                    model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, kv.Key);
+                    itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
 
                     //如果是角色
-                    if (itemTypeModel.ItemType == 9)
+                    if (itemTypeModel.ItemType == (int)PropertyType.HEROCARD)
                     {
                         SaveRoleSuit (kv.Key);
                     }//普通的道具
@@ -154,7 +154,7 @@ public class RewardMarger : Singleton<RewardMarger> {
                     }
                 }
             }//角色皮肤  直接解锁皮肤
-            else if (itemTypeModel.ItemType == 9)
+            else if (itemTypeModel.ItemType == (int)PropertyType.HEROCARD)
             {
                 SaveRoleSuit(id);
             }
@@ -187,8 +187,8 @@ public class RewardMarger : Singleton<RewardMarger> {
     /// </summary>
     RewardItemInfo GetRoleSuit (int shopID)
     {
-        ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, shopID);
-        ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+        ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, shopID);
+        ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
         RewardItemInfo info = null;
 
         int suitID = RoleManager.Instance.GetActivitySuit();
@@ -196,8 +196,8 @@ public class RewardMarger : Singleton<RewardMarger> {
         // instead.
         if (suitID == -1)
         {
-            model = DataManager.Instance.GetModel<ModelShopItem>(123,46);
-            itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+            model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,46);
+            itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
             string desc = null;
             if (itemTypeModel.ItemType == 0 || itemTypeModel.ItemType == 1)
             {
@@ -212,7 +212,7 @@ public class RewardMarger : Singleton<RewardMarger> {
         else
         {
             
-            ModelSuitProperty suitModel = DataManager.Instance.GetModel<ModelSuitProperty>(131, suitID);
+            ModelSuitProperty suitModel = DataManager.Instance.GetModel<ModelSuitProperty>(ModelType.SUITPROPERTY, suitID);
             string desc = model.Name + "x" + itemTypeModel.ItemTypeNum;
             // Shows the active event suit's icon, but keeps the drawn shop item's ID and name.
             info = CreateRewardItemInfo(model.ID, suitModel.SuitIcon, desc, itemTypeModel.ItemTypeNum, itemTypeModel.ItemType, model.Name);
@@ -232,8 +232,8 @@ public class RewardMarger : Singleton<RewardMarger> {
         }
         else
         {
-            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(123, shopID);
-            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(152, model.Pproperty);
+            ModelShopItem model = DataManager.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, shopID);
+            ModelShopItemType itemTypeModel = DataManager.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, model.Pproperty);
 
             // ItemValue 0 unlocks the event suit directly; otherwise the shop item goes to the
             // inventory.

@@ -74,8 +74,8 @@ public class AddEffect : MonoBehaviour {
             // random.
             if (Singleton<GameEffectMgr>.Instance.comet.transform.position.x <= -550)
             {
-                int temp = Random.Range(0, 3);
-                Singleton<GameEffectMgr>.Instance.comet.transform.localPosition = new Vector3(6000, Camera.main.transform.position.y + 1800 + temp * 200, 500);
+                int step = Random.Range(0, 3);
+                Singleton<GameEffectMgr>.Instance.comet.transform.localPosition = new Vector3(6000, Camera.main.transform.position.y + 1800 + step * 200, 500);
             }
         }
 

@@ -8,10 +8,10 @@ public class CJPD : MonoBehaviour {
 	public void IsLeve()
 	{
 		PlayerInfo PlayerMessAge = PlayerInfo.GetInstence();
-		int mShowMark = PlayerMessAge.LastClearedLevelID; //当前完成的关卡ID		
+		int lastClearedLevel = PlayerMessAge.LastClearedLevelID; //当前完成的关卡ID		
 		// Players whose last cleared level is 15 or above get through. Everyone else sees tip
 		// 2553.
-		if(mShowMark >= 15)		
+		if(lastClearedLevel >= 15)		
 		{
 			if(Application.loadedLevelName=="GameScene")
 			{

@@ -100,8 +100,8 @@ public class ControlScoreDialog : MonoBehaviour {
         // Same open-or-replay rule as the pause dialog, matched by the panel name.
         if (!GameObject.Find("Panel-ScoreDialog"))
         {
-            GameObject pausePanel = Resources.Load("Prefabs/UIPauseAndScore/Panel-ScoreDialog") as GameObject;
-            GameObject.Instantiate(pausePanel).name = pausePanel.name;
+            GameObject scorePanel = Resources.Load("Prefabs/UIPauseAndScore/Panel-ScoreDialog") as GameObject;
+            GameObject.Instantiate(scorePanel).name = scorePanel.name;
         }
         else
         {

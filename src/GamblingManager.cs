@@ -108,22 +108,22 @@ public class GamblingManager : Singleton<GamblingManager>
 		// Random.Range with int bounds excludes the upper bound, so the index is in [0, Count).
 		// The suit list must not be empty.
 		m_Model = list[UnityEngine.Random.Range(0, list.Count)];
-		// A cached animation builds the preview at once. Otherwise LoadSeleSuit2 runs when the
+		// A cached animation builds the preview at once. Otherwise LoadSelectSuit runs when the
 		// load finishes.
 		bool result = Singleton<ResourcesLoader>.Instance.IsHave("Animation", m_Model.ResObj, null);
 		if (!result)
 		{
-			LoadNewSuit(new ResourcesLoader.LoadSuccessHandler(LoadSeleSuit2), m_Model);
+			LoadNewSuit(new ResourcesLoader.LoadSuccessHandler(LoadSelectSuit), m_Model);
 		}
 		else
 		{
-			LoadSeleSuit2(new ResourceObject());
+			LoadSelectSuit(new ResourceObject());
 		}
 	}
 	/// <summary>
 	/// 装载时装
 	/// </summary>
-	private void LoadSeleSuit2(ResourceObject ro)
+	private void LoadSelectSuit(ResourceObject ro)
 	{
 		// m_Model and roleParent are read from fields. A second Role call before a pending load
 		// ends makes that callback use the newer values.

@@ -49,11 +49,11 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     public GameObject GetEffectObj(int resid)
     {
         ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
-        string temp = "res/";
+        string prefix = "res/";
         string objname = model.ObjName;
         // For example, "res/Effect/Star" becomes "Effect/Star". A name shorter than "res/" makes
         // Substring throw ArgumentOutOfRangeException.
-        string s = objname.Substring(temp.Length, objname.Length - temp.Length);//根据偏移地址拆分路径
+        string s = objname.Substring(prefix.Length, objname.Length - prefix.Length);//根据偏移地址拆分路径
         Object o = GetEffectObj(s);
         if (o == null)
         {
@@ -70,9 +70,9 @@ public class GameEffectMgr : Singleton<GameEffectMgr>
     public GameObject GetEffectObject(int resid)
     {
         ModelEffect model = Singleton<DataManager>.Instance.GetModel<ModelEffect>(116, resid);
-        string temp = "res/";
+        string prefix = "res/";
         string objname = model.ObjName;
-        string s = objname.Substring(temp.Length, objname.Length - temp.Length);//根据偏移地址拆分路径
+        string s = objname.Substring(prefix.Length, objname.Length - prefix.Length);//根据偏移地址拆分路径
         Object o = GetEffectObj(s);
         if (o == null)
         {

@@ -60,12 +60,12 @@ public class GameHallAgain : MonoBehaviour
 		int nextTime=(int)ts.TotalMinutes;
 		// Energy comes back one point per 5 minutes since PowerTime. For example, 12 minutes 20
 		// seconds gives power 2, ExitTime 2, second 20, so the text is "02:39".
-		int hours=(int)ts.TotalMinutes/5;
-		int PowerNow=(int)ts.TotalMinutes%5;
+		int power=(int)ts.TotalMinutes/5;
+		int minute=(int)ts.TotalMinutes%5;
 		
 		int second=ts.Seconds%100;
 		
-		ShowTime(hours,PowerNow,second,nextTime);
+		ShowTime(power,minute,second,nextTime);
 	}	
 	
 	

@@ -36,55 +36,51 @@ public class HallHeadShow : MonoBehaviour
     {
         int i = 0;
         headQuadList.Clear();
-        foreach (ModelHallHeadShow temp in hallHeadModelList)
+        foreach (ModelHallHeadShow headModel in hallHeadModelList)
         {
-            GameObject temp1 = GetComponentInChildren<UIGrid>().gameObject;
-            GameObject tempHeadTexQuad = Singleton<CreateObj>.Instance.CreateObjByString(temp1.transform, "Prefabs/GameHall/HeadQuad");
-           GameObject BgQuad = tempHeadTexQuad.transform.GetChild(1).gameObject;
-            tempHeadTexQuad.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(temp.HeadName);
-            BgQuad.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(temp.HeadBgName);
-            tempHeadTexQuad.transform.localPosition = new Vector3(0, 0, -400);
+            GameObject grid = GetComponentInChildren<UIGrid>().gameObject;
+            GameObject headQuad = Singleton<CreateObj>.Instance.CreateObjByString(grid.transform, "Prefabs/GameHall/HeadQuad");
+           GameObject BgQuad = headQuad.transform.GetChild(1).gameObject;
+            headQuad.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(headModel.HeadName);
+            BgQuad.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(headModel.HeadBgName);
+            headQuad.transform.localPosition = new Vector3(0, 0, -400);
             BgQuad.transform.localPosition = new Vector3(0, 0, 0);
             // The highlight goes to the saved "HallHeadTex" name when that key exists, otherwise
             // to "touxiang_icon_01".
             if (PlayerPrefs.HasKey("HallHeadTex"))
             {
                 string mainHallHeadTexture = PlayerPrefs.GetString("HallHeadTex");
-                if (temp.HeadName == mainHallHeadTexture)
+                if (headModel.HeadName == mainHallHeadTexture)
                 {
-                    tempHeadTexQuad.GetComponentInChildren<UISprite>().enabled = true;
+                    headQuad.GetComponentInChildren<UISprite>().enabled = true;
                 }
                 else
                 {
-                    tempHeadTexQuad.GetComponentInChildren<UISprite>().enabled = false;
+                    headQuad.GetComponentInChildren<UISprite>().enabled = false;
                 }
             }
-            else if(temp.HeadName == "touxiang_icon_01")
+            else if(headModel.HeadName == "touxiang_icon_01")
             {
-                tempHeadTexQuad.GetComponentInChildren<UISprite>().enabled = true;
+                headQuad.GetComponentInChildren<UISprite>().enabled = true;
             }else{
-                tempHeadTexQuad.GetComponentInChildren<UISprite>().enabled = false;
+                headQuad.GetComponentInChildren<UISprite>().enabled = false;
             }
             // The background draws at depth 4, under the head at 5; the selected marker is raised
             // to 6 on click.
             BgQuad.GetComponent<UITexture>().depth = 4;
-            tempHeadTexQuad.GetComponent<UITexture>().depth = 5;
+            headQuad.GetComponent<UITexture>().depth = 5;
             
-            headQuadList.Add(tempHeadTexQuad);
+            headQuadList.Add(headQuad);
             // These locals are declared inside the loop, so each click closure captures the values
             // from its own iteration.
             int index = i;
-            string tempindex = "headPic";
-            tempHeadTexQuad.name = tempindex + index.ToString();
-            string temptempName = temp.HeadName;
-            temptempName = temp.HeadName;
-            string qqq1 = temp.HeadName;
-            // qqq1 ends up holding the background name, not the head name.
-            qqq1 = temp.HeadBgName;
-           UIEventListener.Get(tempHeadTexQuad).onClick = (go) =>
+            headQuad.name = "headPic" + index.ToString();
+            string headName = headModel.HeadName;
+            string headBgName = headModel.HeadBgName;
+           UIEventListener.Get(headQuad).onClick = (go) =>
            {
-               MainPaperController.instance.hallHeadTexture = temptempName;
-               MainPaperController.instance.hallHeadBgTexture = qqq1;
+               MainPaperController.instance.hallHeadTexture = headName;
+               MainPaperController.instance.hallHeadBgTexture = headBgName;
                foreach (var quad in headQuadList)
                {
                    quad.GetComponentInChildren<UISprite>().enabled = false;

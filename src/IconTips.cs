@@ -18,7 +18,7 @@ using UnityEngine;
         public GameObject[] tip;
         GameObject obj;
 
-        Dictionary<int, GameObject> TG;
+        Dictionary<int, GameObject> conditionIcons;
 
        public Vector3[] offsets;
 
@@ -34,12 +34,12 @@ using UnityEngine;
         }
 
         /// <summary>
-        /// Rebuilds TG and sets instance on every call. GetTf depends on this having run first,
-        /// since TG is created here.
+        /// Rebuilds conditionIcons and sets instance on every call. GetTf depends on this having run
+        /// first, since conditionIcons is created here.
         /// </summary>
         public void UpdateIcon()
         {
-            TG = new Dictionary<int, GameObject>();
+            conditionIcons = new Dictionary<int, GameObject>();
 
             instance = this;
 
@@ -89,15 +89,15 @@ using UnityEngine;
                         break;
                 }
                 
-                 foreach(var vari in  levelinfo.m_lWinconditions)
+                 foreach(var condition in  levelinfo.m_lWinconditions)
                  {
                     // The condition's integer value is the key GetTf looks up.
-                    int e = (int)vari.Key;               
+                    int key = (int)condition.Key;               
                      tx[i].gameObject.SetActive(true);
                      tx[i].transform.localPosition = offsets[i];
                     tx[i].transform.localScale = scale;
-                    tx[i].material = UITextureMgr.Instance.GetMatByTextureName(getTexNameByWinConditon(vari.Key));
-                    TG.Add(e,tx[i].gameObject);
+                    tx[i].material = UITextureMgr.Instance.GetMatByTextureName(getTexNameByWinConditon(condition.Key));
+                    conditionIcons.Add(key,tx[i].gameObject);
                      i++;
                  }
                  // Hides the unused slots up to four. This loop expects tx to hold four entries.
@@ -149,11 +149,11 @@ using UnityEngine;
         }
 
         /// 根据传入的表示小动物api的常量获取该小动物的transform         
-        public Transform GetTf(int a)
+        public Transform GetTf(int condition)
         {
-            GameObject ob;
-            if (TG.TryGetValue(a, out ob))
-                return ob.transform;
+            GameObject icon;
+            if (conditionIcons.TryGetValue(condition, out icon))
+                return icon.transform;
             else
                 return null;
         }

@@ -10,13 +10,13 @@ public class MCompressImage : Singleton<MCompressImage> {
 
         Debug.Log("=============   go  ==============");
 
-        string ss = @"d:/xx/zhucheng.png";
+        string source = @"d:/xx/zhucheng.png";
 
-        string xx = @"d:/xx/xxp.png";
+        string thumbnail = @"d:/xx/xxp.png";
 
-        TTexture.MCompressTesture mr = new TTexture.MCompressTesture();
+        TTexture.MCompressTesture compress = new TTexture.MCompressTesture();
 
-        // Writes a thumbnail of ss to xx, passing 800, 800 and 20 to GetPicThumbnail as given.
-        mr.GetPicThumbnail(ss, xx, 800, 800, 20);
+        // Writes a thumbnail of source to thumbnail, passing 800, 800 and 20 to GetPicThumbnail as given.
+        compress.GetPicThumbnail(source, thumbnail, 800, 800, 20);
     }
 }

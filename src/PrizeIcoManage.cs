@@ -52,7 +52,7 @@ public class PrizeIcoManage : MonoBehaviour {
 	public void IsHaveDress()
 	{
 				
-				ModelShopItem mItem2 = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,ServerBaseMessageExpiry.DressId);
+				ModelShopItem mDressItem = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM,ServerBaseMessageExpiry.DressId);
 				ModelShopItemType mShop = NorberoEngine.Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE,47);
 				// An owned dress is shown as item 47 with the table's amount. Otherwise the dress
 				// texture is shown with a count of 1.
@@ -65,8 +65,8 @@ public class PrizeIcoManage : MonoBehaviour {
 					else
 			{
 					PropIc.gameObject.SetActive(false);
-				DressIcon.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(mItem2.Icon);
-				label.text = mItem2.Name +" x 1";
+				DressIcon.GetComponent<UITexture>().mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(mDressItem.Icon);
+				label.text = mDressItem.Name +" x 1";
 			}
 	}
 	public void OpenUrl()

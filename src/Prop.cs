@@ -29,7 +29,7 @@ public class Prop : MonoBehaviour
     string success;
     string failed;
     string close;
-    double i = 0;
+    double elapsed = 0;
 //------------------------------------
     private void Start()
     {
@@ -121,12 +121,12 @@ public class Prop : MonoBehaviour
             return;
         // Calls time() once for each full second gathered. Resetting to 0 rather than subtracting
         // 1 drops the leftover fraction.
-        if (i >= 1)
+        if (elapsed >= 1)
         {
             time();
-            i = 0;
+            elapsed = 0;
         }
-        i += Time.deltaTime;    
+        elapsed += Time.deltaTime;    
     }
     /// <summary>
     /// One tick per second. time1 = 9 shows sprite "shuzi_guanka_09" and plays the tick sound.

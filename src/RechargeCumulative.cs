@@ -116,12 +116,12 @@ public class RechargeCumulative : Activities
 
         Countdown.StartCountdown(response.activityInfo.leftTime/1000, CountdownUtil.TimeType.type2);
 
-        List<GameActivityItemInfo> sevenItems = response.activityInfo.activityItems;
-        List<ActivityRewardItemUI> mRewardItems = Singleton<ActivitiesManager>.Instance.CreateRewardItem(PanelRoot, sevenItems.Count);
+        List<GameActivityItemInfo> tierItems = response.activityInfo.activityItems;
+        List<ActivityRewardItemUI> mRewardItems = Singleton<ActivitiesManager>.Instance.CreateRewardItem(PanelRoot, tierItems.Count);
 
-        for (int i = 0; i < sevenItems.Count; i++)
+        for (int i = 0; i < tierItems.Count; i++)
         {
-            GameActivityItemInfo reward = sevenItems[i];
+            GameActivityItemInfo reward = tierItems[i];
             ActivityRewardItemUI mRewardItem = mRewardItems[i];
 
             List<RewardItemInfo> rewardInfoList = SetRewardItemInfo(reward);
@@ -134,7 +134,7 @@ public class RechargeCumulative : Activities
             }
             else if (reward.fetchFlag == 2)
             {
-                int addfind = i;
+                int tierIndex = i;
                 int num = reward.showNum;
                 mRewardItem.SetButtonState(313, true, () =>
                 {
@@ -142,7 +142,7 @@ public class RechargeCumulative : Activities
                     Singleton<RewardMarger>.Instance.OpenRewardUI(rewardInfoList);
                     PlayerPrefs.SetInt("fetchFlag+" + num, 1);
                     RCFetchCount -= 1;
-                    Singleton<ActivitiesManager>.Instance.SendMessage("0026", addfind);
+                    Singleton<ActivitiesManager>.Instance.SendMessage("0026", tierIndex);
                     mRewardItem.SetButtonState(314, false, null, "anniu_ty_08");
 
                 }, "anniu_ty_08");

@@ -131,17 +131,17 @@ public class RunControl : MonoBehaviour
 
 			ModelShopItem modelItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(ModelType.SHOPITEM, item.RewardID);
 			ModelShopItemType model = Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(ModelType.SHOPITEMTYPE, modelItem.Pproperty);
-			string text2 = null;
+			string itemName = null;
 			if (model.ItemType == (int)PropertyType.HEROCARD || model.ItemType == (int)PropertyType.ForeverHEROCARD)
 			{
-				text2 = modelItem.Name;
+				itemName = modelItem.Name;
 			}
 			else
 			{
-				text2 = modelItem.Name +(model.ItemTypeNum <= 1?string.Empty:"x"+model.ItemTypeNum);
+				itemName = modelItem.Name +(model.ItemTypeNum <= 1?string.Empty:"x"+model.ItemTypeNum);
 			}
 
-			Items[i].text = text2;
+			Items[i].text = itemName;
 
 		}
 		//CD
@@ -257,9 +257,9 @@ public class RunControl : MonoBehaviour
 		// position. Exactly one of its RewardID is granted.
 		ModelGambling model = Singleton<DataManager>.Instance.GetModel<ModelGambling>(ModelType.GAMBLING, GambingID);
 		//奖励
-		IDictionary<int, int> l = new Dictionary<int, int>();
-		l.Add(model.RewardID, 1);
-		List<RewardItemInfo> rlist = Singleton<RewardMarger>.Instance.GetRewardList(l);
+		IDictionary<int, int> rewards = new Dictionary<int, int>();
+		rewards.Add(model.RewardID, 1);
+		List<RewardItemInfo> rlist = Singleton<RewardMarger>.Instance.GetRewardList(rewards);
 		Singleton<RewardMarger>.Instance.OpenRewardUI(rlist);
 		Singleton<RewardMarger>.Instance.SaveRewardItem(rlist);
 		GamblingUI.Instance.UpdateMoney();

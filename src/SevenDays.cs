@@ -61,7 +61,7 @@ public class SevenDays : Activities
         List<GameActivityItemInfo> sevenItems = response.activityInfo.activityItems;
         List<ActivityRewardItemUI> mRewardItems = Singleton<ActivitiesManager>.Instance.CreateRewardItem(PanelRoot, sevenItems.Count);
 
-        int nuity = 0;
+        int claimable = 0;
 
         for (int i = 0; i < sevenItems.Count; i++)
         {
@@ -88,15 +88,15 @@ public class SevenDays : Activities
                         SDFetchCount -= 1;
                         Singleton<ActivitiesManager>.Instance.SendMessage("0022", 0);
                     }, "anniu_ty_08");
-                    nuity++;
-                    SDFetchCount = nuity;
+                    claimable++;
+                    SDFetchCount = claimable;
                     break;
                 case 3:
                     rewardItemUI.SetButtonState(313, false, null, "anniu_ty_07");
                     break;
             }
         }
-        SDFetchCount = nuity;
+        SDFetchCount = claimable;
 
         PanelRoot.GetComponent<UIGrid>().Reposition();
         PanelRoot.GetComponent<UIScrollView>().contentPivot = UIWidget.Pivot.Top;

@@ -37,7 +37,7 @@ public class TempPropsUse : MonoBehaviour
     /// </summary>
     public bool LineMoveTo(GameObject obj, Vector3 target, float speed)
     {
-        bool flag = false;
+        bool arrived = false;
 
         Vector3 offset = target - obj.transform.position;
         float distance = offset.magnitude;
@@ -46,7 +46,7 @@ public class TempPropsUse : MonoBehaviour
         offset = offset.normalized;
         if (distance <= rateDistance)
         {
-            flag = true;
+            arrived = true;
         }
         else
         {
@@ -55,7 +55,7 @@ public class TempPropsUse : MonoBehaviour
 
         obj.transform.Translate(offset * distance, Space.World);
 
-        return flag;
+        return arrived;
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class TempPropsUse : MonoBehaviour
     /// </summary>
     public bool LineMoveToSpecial(GameObject obj, Vector3 target, float speed)
     {
-        bool flag = false;
+        bool arrived = false;
 
         Vector3 offset = target - obj.transform.position;
         float distance = offset.magnitude;
@@ -72,13 +72,13 @@ public class TempPropsUse : MonoBehaviour
         offset = offset.normalized;
         if (distance <= rateDistance)
         {
-            flag = true;
+            arrived = true;
         }
         else
         {
             distance = rateDistance;
         }
         obj.transform.Translate(offset * distance, Space.World);
-        return flag;
+        return arrived;
     }
 }

@@ -6,7 +6,7 @@ public class TimeHelper:Singleton<TimeHelper>
 	
 	#region 记录时间
 	
-	const string Tmp = "LastTime";
+	const string LastTimeKey = "LastTime";
 	
 	private DateTime m_sLastTime;
 	
@@ -16,13 +16,13 @@ public class TimeHelper:Singleton<TimeHelper>
 		{
 			// When nothing is stored yet, the current time is used, so the first timespan is about
 			// zero.
-			m_sLastTime=DateTime.Parse(PlayerPrefs.GetString(Tmp, DateTime.Now.ToString()));
+			m_sLastTime=DateTime.Parse(PlayerPrefs.GetString(LastTimeKey, DateTime.Now.ToString()));
 			return m_sLastTime;
 		}
 		set
 		{
 			this.m_sLastTime = value;
-			PlayerPrefs.SetString(Tmp, m_sLastTime.ToString());
+			PlayerPrefs.SetString(LastTimeKey, m_sLastTime.ToString());
 		}
 	}
 	

@@ -89,9 +89,9 @@ public partial class UIGameHallInterface : BaseUIInterface
     /// <summary>
     /// 设置设置下拉栏的样式
     /// </summary>
-    public void SetSettingStyle(bool bo)
+    public void SetSettingStyle(bool open)
     {
-        if (bo)
+        if (open)
         {
             Open();
         }
@@ -191,8 +191,8 @@ public partial class UIGameHallInterface : BaseUIInterface
         }
         // This counts down locally by frame time. PlayerInfo is read again only when the count
         // reaches zero.
-        double a = ts.TotalSeconds -Time.deltaTime;
-        ts = TimeSpan.FromSeconds(a);
+        double seconds = ts.TotalSeconds -Time.deltaTime;
+        ts = TimeSpan.FromSeconds(seconds);
         // Refreshing the value resets FULL, which stops this countdown once stamina is full.
         if (ts.TotalSeconds <= 0)
         {
@@ -206,7 +206,7 @@ public partial class UIGameHallInterface : BaseUIInterface
         }
         // FromSeconds adds fractional digits, but they fall after index 8 and are cut off
         // ("00:04:36.9833330" gives "04:36").
-        Label_StrengthTime.text = TimeSpan.FromSeconds(a).ToString().Substring(3, 5);
+        Label_StrengthTime.text = TimeSpan.FromSeconds(seconds).ToString().Substring(3, 5);
     }
 
     public void BackLastScene()

@@ -4,13 +4,13 @@ using System;
 public class UnityPush : MonoBehaviour
 {
 
-	private string ImagePath;
+	private string ServiceName;
 	void Start ()
 	{
 		AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject _currentActivity= jc.GetStatic<AndroidJavaObject>("currentActivity"); 
-		ImagePath="com.evronor.hssx.push.AndroidPushService";
-		_currentActivity.Call("isServiceRunning",_currentActivity,ImagePath);
+		ServiceName="com.evronor.hssx.push.AndroidPushService";
+		_currentActivity.Call("isServiceRunning",_currentActivity,ServiceName);
 	}
 	
 	/// <summary>

@@ -42,11 +42,12 @@ public class EventDelegate
         {
             mCachedCallback = null;
             mCachedFor = mTarget;
+            MonoBehaviour target = mTarget;
+            object[] args = mArgument == null ? null : new object[] { int.Parse(mArgument) };
+            Type[] parameters = args == null ? Type.EmptyTypes : new[] { typeof(int) };
             for (Type t = mTarget.GetType(); t != null && mCachedCallback == null; t = t.BaseType)
             {
-                MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, mArgument == null ? Type.EmptyTypes : new[] { typeof(int) }, null);
-                MonoBehaviour target = mTarget;
-                object[] args = mArgument == null ? null : new object[] { int.Parse(mArgument) };
+                MethodInfo m = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
                 if (m != null && m.ReturnType == typeof(void))
                     mCachedCallback = args == null ? (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, m) : () => m.Invoke(target, args);
             }
